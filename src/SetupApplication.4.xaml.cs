@@ -1,0 +1,521 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+
+namespace IxreTra
+{
+    /// <summary>
+    /// Interaction logic for SetupApplication.xaml
+    /// </summary>
+    public partial class SetupApplication : Window
+    {
+        private void export(bool stato)
+        {
+            //Check correct values
+            try
+            {
+                // The values are read inside the try so that an input which throws goes to the
+                // generic data-error message instead of escaping from the export.
+                double A1 = txtXMIN_A1.Value, A2 = txtXMIN_A2.Value, A3 = txtXMIN_A3.Value, A4 = txtXMIN_A4.Value,
+                       A5 = txtXMIN_A5.Value, A6 = txtXMIN_A6.Value, A7 = txtXMIN_A7.Value, A8 = txtXMIN_A8.Value,
+
+                       B1 = txtXMAX_A1.Value, B2 = txtXMAX_A2.Value, B3 = txtXMAX_A3.Value, B4 = txtXMAX_A4.Value,
+                       B5 = txtXMAX_A5.Value, B6 = txtXMAX_A6.Value, B7 = txtXMAX_A7.Value, B8 = txtXMAX_A8.Value,
+
+                       C1 = txtYMIN_A1.Value, C2 = txtYMIN_A2.Value, C3 = txtYMIN_A3.Value, C4 = txtYMIN_A4.Value,
+                       C5 = txtYMIN_A5.Value, C6 = txtYMIN_A6.Value, C7 = txtYMIN_A7.Value, C8 = txtYMIN_A8.Value,
+
+                       D1 = txtYMAX_A1.Value, D2 = txtYMAX_A2.Value, D3 = txtYMAX_A3.Value, D4 = txtYMAX_A4.Value,
+                       D5 = txtYMAX_A5.Value, D6 = txtYMAX_A6.Value, D7 = txtYMAX_A7.Value, D8 = txtYMAX_A8.Value,
+
+                       E1 = txtCMIN_A1.Value, E2 = txtCMIN_A2.Value, E3 = txtCMIN_A3.Value, E4 = txtCMIN_A4.Value,
+                       E5 = txtCMIN_A5.Value, E6 = txtCMIN_A6.Value, E7 = txtCMIN_A7.Value, E8 = txtCMIN_A8.Value,
+                       S1 = txtCMIN_S1.Value, S2 = txtCMIN_S2.Value, RPM = txtCMIN_RPM.Value, SP = txtCMIN_GPSSP.Value,
+                       X = txtCMIN_ACCX.Value, Y = txtCMIN_ACCY.Value, Z = txtCMIN_ACCZ.Value,
+
+                       T1 = txtCMAX_A1.Value, T2 = txtCMAX_A2.Value, T3 = txtCMAX_A3.Value, T4 = txtCMAX_A4.Value,
+                       T5 = txtCMAX_A5.Value, T6 = txtCMAX_A6.Value, T7 = txtCMAX_A7.Value, T8 = txtCMAX_A8.Value,
+                       s1 = txtCMAX_S1.Value, s2 = txtCMAX_S2.Value, rpm = txtCMAX_RPM.Value, sp = txtCMAX_GPSSP.Value,
+                       x = txtCMAX_ACCX.Value, y = txtCMAX_ACCY.Value, z = txtCMAX_ACCZ.Value;
+
+                // Only the X range is ordered. The Y and C values are read so that a bad entry
+                // reaches the catch below, but they are not compared here. An inverted range stops
+                // the export before any file is opened.
+                if (A1 > B1 || A2 > B2 || A3 > B3 || A4 > B4 || A5 > B5 || A6 > B6 || A7 > B7 || A8 > B8)
+                {
+                    System.Windows.MessageBox.Show(_ControlLanguage.Find("errXA"), _ControlLanguage.Find("warning"), MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return;
+                }
+            }
+            catch (Exception)
+            {
+                // Any exception from reading the inputs ends the export before a file is created
+                // or overwritten.
+                System.Windows.MessageBox.Show(_ControlLanguage.Find("errData"), _ControlLanguage.Find("warning"), MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+
+            // Assigned on every path that reaches the writing code. Each failure path returns
+            // after showing its message.
+            StreamWriter sw;
+            // true asks for a folder and writes CONFIG.CFG there. false overwrites the file at
+            // _nomeFile.
+            if (stato == true)
+            {
+                FolderBrowserDialog fld = new FolderBrowserDialog();
+                DialogResult result = fld.ShowDialog();
+                // Only Cancel aborts. Any other result goes on with the path that was selected.
+                if (result == System.Windows.Forms.DialogResult.Cancel) return;
+
+                try
+                {
+                    // new StreamWriter creates the file or truncates an existing one, so the
+                    // previous content is lost as soon as this succeeds.
+                    sw = new StreamWriter(@fld.SelectedPath + "\\CONFIG.CFG");
+                }
+                catch
+                {
+                    System.Windows.MessageBox.Show(_ControlLanguage.Find("exportConfigERR"), _ControlLanguage.Find("errore"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+            }
+            else
+            {
+                try
+                {
+                    sw = new StreamWriter(@_nomeFile);
+                }
+                catch
+                {
+                    System.Windows.MessageBox.Show(_ControlLanguage.Find("exportConfigERR"), _ControlLanguage.Find("errore"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+            }
+
+            // The first line of the file. Driver and vehicle names are written untrimmed, and a
+            // space inside them would run into the " VEHICLE=" separator.
+            string rigaCSV = "NAME=" + txtDriverName.Text + " VEHICLE=" + txtVehicleName.Text;
+            sw.WriteLine(rigaCSV);
+
+            string ckU_R, ckD_R;
+            // The cast to bool throws if IsChecked is null. This is outside the try, so an
+            // indeterminate checkbox would throw out of the method with the file still open.
+            ckU_R = ((bool)ckU_A1.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A1.IsChecked ? "1" : "0");
+
+            // Line layout: XMIN/XMAX as four-digit integers, YMIN/YMAX in convertData form, filter
+            // index, upper-cased name, sensor index, unit character, CMIN/CMAX, then the D and U
+            // flags. The field order is the file format, so a reader that splits on '/' depends on
+            // it. A '/' typed into the name would add a field.
+            rigaCSV = "A1=" + Convert.ToInt16(txtXMIN_A1.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A1.Value).ToString("D4") + "/" + convertData(txtYMIN_A1.Value) + "/" + convertData(txtYMAX_A1.Value) + "/" + cbFilter_A1.SelectedIndex + "/" + txtName_A1.Text.ToUpper() + "/" + cbSensor_A1.SelectedIndex + "/" + getUnitChar(cbType_A1.SelectedIndex, cbUnit_A1.SelectedIndex) + "/" + convertData(txtCMIN_A1.Value) + "/" + convertData(txtCMAX_A1.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A2.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A2.IsChecked ? "1" : "0");
+            // "0000" and "D4" give the same result for non-negative values, so A1 and A2..A8
+            // produce the same layout. For negatives, "0000" puts the minus sign before the padded
+            // digits and "D4" pads the digits after the minus sign.
+            rigaCSV = "A2=" + Convert.ToInt16(txtXMIN_A2.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A2.Value).ToString("0000") + "/" + convertData(txtYMIN_A2.Value) + "/" + convertData(txtYMAX_A2.Value) + "/" + cbFilter_A2.SelectedIndex + "/" + txtName_A2.Text.ToUpper() + "/" + cbSensor_A2.SelectedIndex + "/" + getUnitChar(cbType_A2.SelectedIndex, cbUnit_A2.SelectedIndex) + "/" + convertData(txtCMIN_A2.Value) + "/" + convertData(txtCMAX_A2.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A3.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A3.IsChecked ? "1" : "0");
+            rigaCSV = "A3=" + Convert.ToInt16(txtXMIN_A3.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A3.Value).ToString("0000") + "/" + convertData(txtYMIN_A3.Value) + "/" + convertData(txtYMAX_A3.Value) + "/" + cbFilter_A3.SelectedIndex + "/" + txtName_A3.Text.ToUpper() + "/" + cbSensor_A3.SelectedIndex + "/" + getUnitChar(cbType_A3.SelectedIndex, cbUnit_A3.SelectedIndex) + "/" + convertData(txtCMIN_A3.Value) + "/" + convertData(txtCMAX_A3.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A4.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A4.IsChecked ? "1" : "0");
+            rigaCSV = "A4=" + Convert.ToInt16(txtXMIN_A4.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A4.Value).ToString("0000") + "/" + convertData(txtYMIN_A4.Value) + "/" + convertData(txtYMAX_A4.Value) + "/" + cbFilter_A4.SelectedIndex + "/" + txtName_A4.Text.ToUpper() + "/" + cbSensor_A4.SelectedIndex + "/" + getUnitChar(cbType_A4.SelectedIndex, cbUnit_A4.SelectedIndex) + "/" + convertData(txtCMIN_A4.Value) + "/" + convertData(txtCMAX_A4.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A5.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A5.IsChecked ? "1" : "0");
+            rigaCSV = "A5=" + Convert.ToInt16(txtXMIN_A5.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A5.Value).ToString("0000") + "/" + convertData(txtYMIN_A5.Value) + "/" + convertData(txtYMAX_A5.Value) + "/" + cbFilter_A5.SelectedIndex + "/" + txtName_A5.Text.ToUpper() + "/" + cbSensor_A5.SelectedIndex + "/" + getUnitChar(cbType_A5.SelectedIndex, cbUnit_A5.SelectedIndex) + "/" + convertData(txtCMIN_A5.Value) + "/" + convertData(txtCMAX_A5.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A6.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A6.IsChecked ? "1" : "0");
+            rigaCSV = "A6=" + Convert.ToInt16(txtXMIN_A6.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A6.Value).ToString("0000") + "/" + convertData(txtYMIN_A6.Value) + "/" + convertData(txtYMAX_A6.Value) + "/" + cbFilter_A6.SelectedIndex + "/" + txtName_A6.Text.ToUpper() + "/" + cbSensor_A6.SelectedIndex + "/" + getUnitChar(cbType_A6.SelectedIndex, cbUnit_A6.SelectedIndex) + "/" + convertData(txtCMIN_A6.Value) + "/" + convertData(txtCMAX_A6.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A7.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A7.IsChecked ? "1" : "0");
+            rigaCSV = "A7=" + Convert.ToInt16(txtXMIN_A7.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A7.Value).ToString("0000") + "/" + convertData(txtYMIN_A7.Value) + "/" + convertData(txtYMAX_A7.Value) + "/" + cbFilter_A7.SelectedIndex + "/" + txtName_A7.Text.ToUpper() + "/" + cbSensor_A7.SelectedIndex + "/" + getUnitChar(cbType_A7.SelectedIndex, cbUnit_A7.SelectedIndex) + "/" + convertData(txtCMIN_A7.Value) + "/" + convertData(txtCMAX_A7.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_A8.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_A8.IsChecked ? "1" : "0");
+            rigaCSV = "A8=" + Convert.ToInt16(txtXMIN_A8.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_A8.Value).ToString("0000") + "/" + convertData(txtYMIN_A8.Value) + "/" + convertData(txtYMAX_A8.Value) + "/" + cbFilter_A8.SelectedIndex + "/" + txtName_A8.Text.ToUpper() + "/" + cbSensor_A8.SelectedIndex + "/" + getUnitChar(cbType_A8.SelectedIndex, cbUnit_A8.SelectedIndex) + "/" + convertData(txtCMIN_A8.Value) + "/" + convertData(txtCMAX_A8.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_RPM.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_RPM.IsChecked ? "1" : "0");
+            // Type 5 is fixed here because the RPM row has no type combo. The unit index picks one
+            // of h/H/b/R in getUnitChar.
+            rigaCSV = "RPM=" + cbFilter_RPM.SelectedIndex + "/" + getUnitChar(5, cbUnit_RPM.SelectedIndex) + "/" + convertData(txtCMIN_RPM.Value) + "/" + convertData(txtCMAX_RPM.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_S1.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_S1.IsChecked ? "1" : "0");
+            // Unlike the analog lines, XMAX is padded to only two digits and the name is written
+            // without ToUpper.
+            rigaCSV = "SP1=" + Convert.ToInt16(txtXMIN_S1.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_S1.Value).ToString("00") + "/" + cbFilter_S1.SelectedIndex + "/" + txtName_S1.Text + "/" + convertData(txtCMIN_S1.Value) + "/" + convertData(txtCMAX_S1.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_S2.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_S2.IsChecked ? "1" : "0");
+            rigaCSV = "SP2=" + Convert.ToInt16(txtXMIN_S2.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_S2.Value).ToString("00") + "/" + cbFilter_S2.SelectedIndex + "/" + txtName_S2.Text + "/" + convertData(txtCMIN_S2.Value) + "/" + convertData(txtCMAX_S2.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_GPSSP.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_GPSSP.IsChecked ? "1" : "0");
+            // The GPS speed and TEMP lines have no X/Y range and no unit field. They carry only
+            // the filter, the CMIN/CMAX pair and the two flags.
+            rigaCSV = "SP GPS=" + cbFilter_GPSSP.SelectedIndex + "/" + convertData(txtCMIN_GPSSP.Value) + "/" + convertData(txtCMAX_GPSSP.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_TEMP.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_TEMP.IsChecked ? "1" : "0");
+            rigaCSV = "TEMP=" + cbFilter_TEMP.SelectedIndex + "/" + convertData(txtCMIN_TEMP.Value) + "/" + convertData(txtCMAX_TEMP.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_ACCX.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_ACCX.IsChecked ? "1" : "0");
+            string unit;
+            // Any index other than 0, including -1 when nothing is selected, is written as "A".
+            // These are the same letters that getUnitChar gives for type 7.
+            if (cbUnit_ACCX.SelectedIndex == 0) unit = "G"; else unit = "A";
+            rigaCSV = "AX=" + cbFilter_ACCX.SelectedIndex + "/" + unit + "/" + convertData(txtCMIN_ACCX.Value) + "/" + convertData(txtCMAX_ACCX.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_ACCY.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_ACCY.IsChecked ? "1" : "0");
+            if (cbUnit_ACCY.SelectedIndex == 0) unit = "G"; else unit = "A";
+            rigaCSV = "AY=" + cbFilter_ACCY.SelectedIndex + "/" + unit + "/" + convertData(txtCMIN_ACCY.Value) + "/" + convertData(txtCMAX_ACCY.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+
+            ckU_R = ((bool)ckU_ACCZ.IsChecked ? "1" : "0");
+            ckD_R = ((bool)ckD_ACCZ.IsChecked ? "1" : "0");
+            if (cbUnit_ACCZ.SelectedIndex == 0) unit = "G"; else unit = "A";
+            rigaCSV = "AZ=" + cbFilter_ACCZ.SelectedIndex + "/" + unit + "/" + convertData(txtCMIN_ACCZ.Value) + "/" + convertData(txtCMAX_ACCZ.Value) + "/" + ckD_R + "/" + ckU_R;
+            sw.WriteLine(rigaCSV);
+            // The file is closed before salvaMath runs, so CONFIG.CFG is complete even if the math
+            // file fails.
+            sw.Close();
+
+            // salvaMath shows its own error and returns normally. The success message below is
+            // therefore shown even when the .mth file could not be written.
+            salvaMath();
+
+            System.Windows.MessageBox.Show(_ControlLanguage.Find("exportConfigOK"), _ControlLanguage.Find("info"), MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+        /// <summary>
+        /// Writes the three derived channels D1, D2 and DS to
+        /// math\&lt;driver&gt;-&lt;vehicle&gt;.mth under the application folder, one line each,
+        /// overwriting any earlier file for that pair.
+        /// </summary>
+        private void salvaMath()
+        {
+            try
+            {
+                // The names are trimmed here but not in the CONFIG header line. If the math folder
+                // is missing or a name holds characters not allowed in a path, the constructor
+                // throws and control goes to the catch.
+                StreamWriter sw = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\math\\" + txtDriverName.Text.Trim() + "-" + txtVehicleName.Text.Trim() + ".mth");
+                string rigaCSV;
+                string ckU_R = ((bool)ckU_D1.IsChecked ? "1" : "0");
+                string ckD_R = ((bool)ckD_D1.IsChecked ? "1" : "0");
+                // Layout: sensor index, upper-cased name, filter index, CMIN, CMAX, D flag, U
+                // flag. The order differs from the analog lines in CONFIG.CFG, where the filter
+                // comes before the name.
+                rigaCSV = cbSensor_D1.SelectedIndex + "/" + txtName_D1.Text.ToUpper() + "/" + cbFilter_D1.SelectedIndex + "/" + convertData(txtCMIN_D1.Value) + "/" + convertData(txtCMAX_D1.Value) + "/" + ckD_R + "/" + ckU_R;
+                sw.WriteLine(rigaCSV);
+
+                ckU_R = ((bool)ckU_D2.IsChecked ? "1" : "0");
+                ckD_R = ((bool)ckD_D2.IsChecked ? "1" : "0");
+                rigaCSV = cbSensor_D2.SelectedIndex + "/" + txtName_D2.Text.ToUpper() + "/" + cbFilter_D2.SelectedIndex + "/" + convertData(txtCMIN_D2.Value) + "/" + convertData(txtCMAX_D2.Value) + "/" + ckD_R + "/" + ckU_R;
+                sw.WriteLine(rigaCSV);
+
+                ckU_R = ((bool)ckU_DS.IsChecked ? "1" : "0");
+                ckD_R = ((bool)ckD_DS.IsChecked ? "1" : "0");
+                rigaCSV = cbSensor_DS.SelectedIndex + "/" + txtName_DS.Text.ToUpper() + "/" + cbFilter_DS.SelectedIndex + "/" + convertData(txtCMIN_DS.Value) + "/" + convertData(txtCMAX_DS.Value) + "/" + ckD_R + "/" + ckU_R;
+                sw.WriteLine(rigaCSV);
+
+                // If an exception is thrown after the writer is created, this line is skipped and
+                // the catch does not close the writer.
+                sw.Close();
+            }
+            catch
+            {
+                System.Windows.MessageBox.Show(_ControlLanguage.Find("exportConfigERR"), _ControlLanguage.Find("errore"), MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+        }
+
+    
+    
+        /// <summary>
+        /// Convert double value to string data: +99.99 
+        /// </summary>
+        private string convertData(double p)
+        {
+            string segno = "";
+            string strAppo = "";
+            int count = 0;
+
+            if (p < 0)
+            {
+                segno = "-";
+                p = Math.Abs(p);
+            }
+            else
+                segno = "+";
+
+            // The length is taken from the default culture-dependent ToString, so the decimal
+            // separator counts as one of the five characters and the padding depends on how many
+            // digits the value prints.
+            count = p.ToString().Length;
+
+            string strResult = p.ToString();
+
+            for (int i = 0; i < (5 - count); i++)
+            {
+                strAppo += "0";
+            }
+
+            strResult = segno + strAppo + strResult;
+
+            // The current culture may print a comma as the decimal separator. Replacing it keeps a
+            // dot in the file whatever the Windows locale is.
+            return strResult.Replace(",", ".");
+        }
+
+        /// <summary>
+        /// Invoca la funzione per ottenere il codice numerico dell'unità di misura
+        /// </summary>
+        /// <param name="p1">tipo unità</param>
+        /// <param name="p2">unità</param>
+        private int getUnitInt(short p1, char p2)
+        {
+            // The letters are case-sensitive: 'k' and 'K', or 's' and 'S', map to different types
+            // or indices.
+            switch (p1)
+            {
+                case 0://temperatura
+                    switch (p2)
+                    {
+                        case 'C':
+                            return 0;
+                        case 'F':
+                            return 1;
+                    }
+                    break;
+
+                case 1://pressione
+                    switch (p2)
+                    {
+                        case 'B':
+                            return 0;
+                        case 'P':
+                            return 1;
+                    }
+                    break;
+
+                case 2://velocità
+                    switch (p2)
+                    {
+                        case 'k':
+                            return 0;
+                        case 'm':
+                            return 1;
+                        case 'c':
+                            return 2;
+                        case 's':
+                            return 3;
+                        case 'n':
+                            return 4;
+                        case 'f':
+                            return 5;
+                        case 'S':
+                            return 6;
+                    }
+                    break;
+
+                case 3://spazio
+                    switch (p2)
+                    {
+                        case 'p':
+                            return 0;
+                    }
+                    break;
+
+                case 4:
+                    switch (p2)
+                    {
+                        case 'K':
+                            return 0;
+                        case 'M':
+                            return 1;
+                    }
+                    break;
+
+                case 5:
+                    switch (p2)
+                    {
+                        case 'h':
+                            return 0;
+                        case 'H':
+                            return 1;
+                        case 'b':
+                            return 2;
+                        case 'R':
+                            return 3;
+                    }
+                    break;
+
+                case 6:
+                    switch (p2)
+                    {
+                        case 'l':
+                            return 0;
+                        case 'a':
+                            return 1;
+                    }
+                    break;
+
+                case 7:
+                    switch (p2)
+                    {
+                        case 'G':
+                            return 0;
+                        case 'A':
+                            return 1;
+                    }
+                    break;
+            }
+
+            // -1 means the pair is not recognized. Callers must check for it before using the
+            // value as a combo index.
+            return -1;
+
+        }
+
+        /// <summary>
+        /// Invoca la funzione per ottenere il carattere rappresentativo dell'unità di misura
+        /// </summary>
+        private string getUnitChar(int p1, int p2)
+        {
+            switch (p1)
+            {
+                case 0://temperatura
+                    switch (p2)
+                    {
+                        case 0:
+                            return "C";
+                        case 1:
+                            return "F";
+                    }
+                    break;
+
+                case 1://pressione
+                    switch (p2)
+                    {
+                        case 0:
+                            return "B";
+                        case 1:
+                            return "P";
+                    }
+                    break;
+
+                case 2://velocità
+                    switch (p2)
+                    {
+                        case 0:
+                            return "k";
+                        case 1:
+                            return "m";
+                        case 2:
+                            return "c";
+                        case 3:
+                            return "s";
+                        case 4:
+                            return "n";
+                        case 5:
+                            return "f";
+                        case 6:
+                            return "S";
+                    }
+                    break;
+
+                case 3://spazio
+                    switch (p2)
+                    {
+                        case 0:
+                            return "p";
+                    }
+                    break;
+
+                case 4:
+                    switch (p2)
+                    {
+                        case 0:
+                            return "K";
+                        case 1:
+                            return "M";
+                    }
+                    break;
+
+                case 5:
+                    switch (p2)
+                    {
+                        case 0:
+                            return "h";
+                        case 1:
+                            return "H";
+                        case 2:
+                            return "b";
+                        case 3:
+                            return "R";
+                    }
+                    break;
+
+                case 6:
+                    switch (p2)
+                    {
+                        case 0:
+                            return "l";
+                        case 1:
+                            return "a";
+                    }
+                    break;
+
+                case 7:
+                    switch (p2)
+                    {
+                        case 0:
+                            return "G";
+                        case 1:
+                            return "A";
+                    }
+                    break;
+                // The unit "0" appears only here. getUnitInt has no case 8, so this code has no
+                // reverse mapping.
+                case 8: // accelerazione LAP_GPS
+                    switch (p2)
+                    {
+                        case 0:
+                            return "0";
+                    }
+                    break;
+            }
+            // An unknown type or index, such as -1 from an empty combo, gives an empty unit field,
+            // and the line keeps its '/' separators.
+            return "";
+        }
+
+
+    }
+}
