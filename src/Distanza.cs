@@ -29,8 +29,9 @@ namespace IxreTra
             const double dRadius = 6371.0090667;
             double dLon = dlon2 - dlon1;
             // Spherical law of cosines. Rounding can push the value inside Acos just past 1 for
-            // points that are equal or very close, which gives NaN.
-            double dDist = Math.Acos(Math.Sin(dlat1) * Math.Sin(dlat2) + Math.Cos(dlat1) * Math.Cos(dlat2) * Math.Cos(dLon)) * dRadius;
+            // points that are equal or very close, and Acos would give NaN; it is clamped to
+            // [-1, 1], so equal points give 0.
+            double dDist = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Sin(dlat1) * Math.Sin(dlat2) + Math.Cos(dlat1) * Math.Cos(dlat2) * Math.Cos(dLon)))) * dRadius;
 
             if (unit == 'K')
             {

@@ -658,7 +658,7 @@ namespace IxreTra
                     {
                         switch (dato)
                         {
-                            case "SpeedGPS": velocita.Add(t.SpeedGps); break;
+                            case "SpeedGps": velocita.Add(t.SpeedGps); break;
                             case "Dir": velocita.Add(t.Dir); break;
                             case "Gear": velocita.Add(t.Gear); break;
                             case "AxisX": velocita.Add(t.AxisX); break;
@@ -697,7 +697,7 @@ namespace IxreTra
                     {
                         switch (dato)
                         {
-                            case "SpeedGPS": velocita.Add(t.SpeedGps); break;
+                            case "SpeedGps": velocita.Add(t.SpeedGps); break;
                             case "Dir": velocita.Add(t.Dir); break;
                             case "Gear": velocita.Add(t.Gear); break;
                             case "AxisX": velocita.Add(t.AxisX); break;

@@ -1,5 +1,4 @@
 using C1.WPF.C1Chart;
-using C1.WPF.DataGrid;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -1,33 +1,14 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using ELROTIX.Communication;
-using C1.C1Excel;
-using C1.WPF.Chart;
 using C1.WPF;
-using C1.WPF.DataGrid;
-using C1.WPF.Excel;
 using System.Windows.Media.Media3D;
 using System.Windows.Resources;
 using System.Resources;
-using ELROTIX.DataAccess;
 using System.Windows.Threading;
-using ELROTIX.Communication.ComunicazioneWEB.MessageCommunication_Thread;
-using ELROTIX.Data.Messages;
 using System.Windows.Controls.Primitives;
-using ELROTIX.Data.Configs;
-using ELROTIX.Communication.ComunicazioneWEB;
-using ELROTIX.Data;
-using ELROTIX.Configurations;
-using ELROTIX.Configurations.Controls;
-using ELROTIX.Configurations.ConvertTEXT_BIN;
 using System.Net.Sockets;
 using System.ServiceModel.Security;
-using ELROTIX.Global.Data.XMLSerializer;
-using ELROTIX.Communication.CommunicationInterfaces.ComunicazioneWEB;
-using ELROTIX.Communication.CommunicationInterfaces.NamedPipe;
-using ELROTIX.Data.MenuTree;
-using ELROTIX.Data.MyComputer.GPS.TutorialVideo;
 
 namespace IxreTra
 {

@@ -129,6 +129,8 @@ namespace IxreTra
       // below is created with append set to false and truncates the file. The channel lines at 12
       // to 15 are taken from this copy.
       var txtReader = filePath.OpenText();
+      // A second Save in the same window reads the file again from scratch.
+      recsOrig.Clear();
       string readFile;
       while (!txtReader.EndOfStream)
       {

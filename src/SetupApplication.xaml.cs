@@ -4,9 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
-using C1.WPF.DataGrid;
 using System.ComponentModel;
-using RaceStart_1_acq;
 using IxreTra;
 
 namespace IxreTra

@@ -366,7 +366,8 @@ namespace IxreTra
         }
         private void btnCenterClick(object sender, RoutedEventArgs e)
         {
-
+            // Centres on the middle of the main session's track bounds.
+            CenterMap(new System.Windows.Point((_mainEvent.XMapMin + _mainEvent.XMapMax) / 2, (_mainEvent.YMapMin + _mainEvent.YMapMax) / 2));
         }
         private void btnBottomClick(object sender, RoutedEventArgs e)
         {
