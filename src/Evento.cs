@@ -368,8 +368,8 @@ namespace IxreTra
                 c0.Canale = Convert.ToInt16(datiMth[0]);
                 c0.Nome = datiMth[1];
                 c0.Filtro = Convert.ToInt16(datiMth[2]);
-                c0.ChartMin = Convert.ToDouble(datiMth[3]);
-                c0.ChartMax = Convert.ToDouble(datiMth[4]);
+                c0.ChartMin = Convert.ToDouble(datiMth[3], System.Globalization.CultureInfo.InvariantCulture);
+                c0.ChartMax = Convert.ToDouble(datiMth[4], System.Globalization.CultureInfo.InvariantCulture);
                 if (datiMth[5] == "1")
                     c0.AutoMin = true;
                 else
@@ -386,8 +386,8 @@ namespace IxreTra
                 c1.Canale = Convert.ToInt16(datiMth[0]);
                 c1.Nome = datiMth[1];
                 c1.Filtro = Convert.ToInt16(datiMth[2]);
-                c1.ChartMin = Convert.ToDouble(datiMth[3]);
-                c1.ChartMax = Convert.ToDouble(datiMth[4]);
+                c1.ChartMin = Convert.ToDouble(datiMth[3], System.Globalization.CultureInfo.InvariantCulture);
+                c1.ChartMax = Convert.ToDouble(datiMth[4], System.Globalization.CultureInfo.InvariantCulture);
                 if (datiMth[5] == "1")
                     c1.AutoMin = true;
                 else
@@ -404,8 +404,8 @@ namespace IxreTra
                 c2.Canale = Convert.ToInt16(datiMth[0]);
                 c2.Nome = datiMth[1];
                 c2.Filtro = Convert.ToInt16(datiMth[2]);
-                c2.ChartMin = Convert.ToDouble(datiMth[3]);
-                c2.ChartMax = Convert.ToDouble(datiMth[4]);
+                c2.ChartMin = Convert.ToDouble(datiMth[3], System.Globalization.CultureInfo.InvariantCulture);
+                c2.ChartMax = Convert.ToDouble(datiMth[4], System.Globalization.CultureInfo.InvariantCulture);
                 if (datiMth[5] == "1")
                     c2.AutoMin = true;
                 else

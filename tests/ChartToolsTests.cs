@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using C1.WPF.C1Chart;
-using IxreTra;
 using Xunit;
 
-namespace SessionAnalyser.Tests
+namespace IxreTra.Tests
 {
     /// <summary>
     /// The value of a series under the chart's marker and the shown part of an axis.
