@@ -1,17 +1,32 @@
-// Stand-in for the ComponentOne range slider: a template-less Control holding Minimum, Maximum and a LowerValue..UpperValue range, raising an event when either end changes.
+// Stand-in for the ComponentOne range slider: a Control holding Minimum, Maximum and a LowerValue..UpperValue range, raising an event when either end changes, drawn by Themes/Generic.xaml as a track with three thumbs to drag.
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 namespace C1.WPF
 {
     /// <summary>
     /// Range between Minimum and Maximum. LowerValue and UpperValue are kept within
-    /// Minimum..Maximum and LowerValue never exceeds UpperValue. It has no template, so
-    /// GetTemplateChild finds nothing and nothing is drawn.
+    /// Minimum..Maximum and LowerValue never exceeds UpperValue. The template's grid
+    /// HorizontalTemplate has five columns: the track before the range, LowerThumb, MiddleThumb
+    /// (the range), UpperThumb and the track after it; columns 0, 2 and 4 share the track's width
+    /// in proportion to the three parts. Dragging a thumb moves its end, or both ends for the
+    /// middle one, by the drag's share of the track.
     /// </summary>
     public class C1RangeSlider : Control
     {
+        private Grid _root;
+        private Thumb _lower;
+        private Thumb _upper;
+
+        static C1RangeSlider()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(C1RangeSlider), new FrameworkPropertyMetadata(typeof(C1RangeSlider)));
+        }
+
         #region Dependency properties
 
         public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register(
@@ -82,6 +97,75 @@ namespace C1.WPF
 
         #endregion
 
+        /// <summary>
+        /// Finds the template's parts and hooks the drags of its thumbs.
+        /// </summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            _root = GetTemplateChild("HorizontalTemplate") as Grid;
+            _lower = GetTemplateChild("LowerThumb") as Thumb;
+            _upper = GetTemplateChild("UpperThumb") as Thumb;
+            Thumb middle = GetTemplateChild("MiddleThumb") as Thumb;
+            if (_lower != null) _lower.DragDelta += LowerThumb_DragDelta;
+            if (_upper != null) _upper.DragDelta += UpperThumb_DragDelta;
+            if (middle != null) middle.DragDelta += MiddleThumb_DragDelta;
+            UpdateColumns();
+        }
+
+        #region Dragging
+
+        /// <summary>
+        /// The drag's share of the track (columns 0, 2 and 4) times the whole range.
+        /// </summary>
+        private double DragValue(DragDeltaEventArgs e)
+        {
+            ColumnDefinitionCollection c = _root.ColumnDefinitions;
+            double track = c[0].ActualWidth + c[2].ActualWidth + c[4].ActualWidth;
+            return track > 0 ? e.HorizontalChange / track * (Maximum - Minimum) : 0;
+        }
+
+        private void LowerThumb_DragDelta(object sender, DragDeltaEventArgs e)
+        {
+            LowerValue = Math.Min(LowerValue + DragValue(e), UpperValue);
+        }
+
+        private void UpperThumb_DragDelta(object sender, DragDeltaEventArgs e)
+        {
+            UpperValue = Math.Max(UpperValue + DragValue(e), LowerValue);
+        }
+
+        private void MiddleThumb_DragDelta(object sender, DragDeltaEventArgs e)
+        {
+            // Both ends move by the same amount, stopping where either reaches its end; the end
+            // moving away from the other is set first, so neither holds the other back.
+            double d = Math.Max(Minimum - LowerValue, Math.Min(Maximum - UpperValue, DragValue(e)));
+            if (d > 0)
+            {
+                UpperValue += d;
+                LowerValue += d;
+            }
+            else
+            {
+                LowerValue += d;
+                UpperValue += d;
+            }
+        }
+
+        /// <summary>
+        /// Sizes the track before the range, the range and the track after it in proportion to
+        /// LowerValue - Minimum, UpperValue - LowerValue and Maximum - UpperValue.
+        /// </summary>
+        private void UpdateColumns()
+        {
+            if (_root == null || _root.ColumnDefinitions.Count < 5) return;
+            _root.ColumnDefinitions[0].Width = new GridLength(LowerValue - Minimum, GridUnitType.Star);
+            _root.ColumnDefinitions[2].Width = new GridLength(UpperValue - LowerValue, GridUnitType.Star);
+            _root.ColumnDefinitions[4].Width = new GridLength(Maximum - UpperValue, GridUnitType.Star);
+        }
+
+        #endregion
+
         #region Coercion and change notification
 
         private static object CoerceLowerValue(DependencyObject d, object baseValue)
@@ -108,6 +192,7 @@ namespace C1.WPF
         {
             d.CoerceValue(LowerValueProperty);
             d.CoerceValue(UpperValueProperty);
+            ((C1RangeSlider)d).UpdateColumns();
         }
 
         private static void OnLowerValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -116,6 +201,7 @@ namespace C1.WPF
             // The other end may have been held back by this one: it is coerced again from its own
             // base value.
             s.CoerceValue(UpperValueProperty);
+            s.UpdateColumns();
             EventHandler<PropertyChangedEventArgs<double>> handler = s.LowerValueChanged;
             if (handler != null)
                 handler(s, new PropertyChangedEventArgs<double>((double)e.OldValue, (double)e.NewValue));
@@ -125,6 +211,7 @@ namespace C1.WPF
         {
             C1RangeSlider s = (C1RangeSlider)d;
             s.CoerceValue(LowerValueProperty);
+            s.UpdateColumns();
             EventHandler<PropertyChangedEventArgs<double>> handler = s.UpperValueChanged;
             if (handler != null)
                 handler(s, new PropertyChangedEventArgs<double>((double)e.OldValue, (double)e.NewValue));
