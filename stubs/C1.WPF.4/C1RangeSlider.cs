@@ -19,8 +19,6 @@ namespace C1.WPF
     public class C1RangeSlider : Control
     {
         private Grid _root;
-        private Thumb _lower;
-        private Thumb _upper;
 
         static C1RangeSlider()
         {
@@ -104,11 +102,11 @@ namespace C1.WPF
         {
             base.OnApplyTemplate();
             _root = GetTemplateChild("HorizontalTemplate") as Grid;
-            _lower = GetTemplateChild("LowerThumb") as Thumb;
-            _upper = GetTemplateChild("UpperThumb") as Thumb;
+            Thumb lower = GetTemplateChild("LowerThumb") as Thumb;
+            Thumb upper = GetTemplateChild("UpperThumb") as Thumb;
             Thumb middle = GetTemplateChild("MiddleThumb") as Thumb;
-            if (_lower != null) _lower.DragDelta += LowerThumb_DragDelta;
-            if (_upper != null) _upper.DragDelta += UpperThumb_DragDelta;
+            if (lower != null) lower.DragDelta += LowerThumb_DragDelta;
+            if (upper != null) upper.DragDelta += UpperThumb_DragDelta;
             if (middle != null) middle.DragDelta += MiddleThumb_DragDelta;
             UpdateColumns();
         }
