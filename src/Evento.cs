@@ -189,6 +189,7 @@ namespace IxreTra
 
             if (this._SetupEvento == null)
             {
+                read.Close();
                 return 0;
             }
 
@@ -204,6 +205,7 @@ namespace IxreTra
 
             if (this._SetupAnalogiche == null)
             {
+                read.Close();
                 return 0;
             }
 
@@ -219,6 +221,7 @@ namespace IxreTra
 
             if (this._SetupDigitali == null)
             {
+                read.Close();
                 return 0;
             }
 
@@ -234,6 +237,7 @@ namespace IxreTra
 
             if (this._SetupPoint == null)
             {
+                read.Close();
                 return 0;
             }
             // Timing lines from a new track replace the ones read from the file, before any lap is
@@ -261,8 +265,8 @@ namespace IxreTra
                 riga = read.ReadLine();
                 // An empty line throws here, outside the try block, and that stops the whole load.
                 string prova = riga.Substring(0, 1);
-                if (lettura.fineFile(prova) == 0) break;
                 this._Filecopia.Add(riga);
+                if (lettura.fineFile(prova) == 0) break;
                 strTemp = riga.Split(';');
                 // A line that fails to parse is skipped and its number is printed. It stays in
                 // _Filecopia, so setNote writes it back unchanged.
@@ -331,6 +335,8 @@ namespace IxreTra
                 }
                 catch (Exception) { Console.Write(riga_letta.ToString()); }
             }
+            // The end marker and any line after it are kept too, so setNote writes them back.
+            while (!read.EndOfStream) this._Filecopia.Add(read.ReadLine());
             read.Close();
 
             // The math channels must be loaded before validateRecord runs, because validateRecord
@@ -350,7 +356,7 @@ namespace IxreTra
         /// <summary>
         /// Reads exactly three lines from Math\&lt;driver&gt;-&lt;vehicle&gt;.mth in the program
         /// folder. Each line holds 7 fields split by '/', and a flag of "1" means true. If the file
-        /// does not exist, the math channels are left empty.
+        /// or the Math folder does not exist, the math channels are left empty.
         /// </summary>
         private void ricercaCanaliMath()
         {
@@ -358,9 +364,10 @@ namespace IxreTra
             // Pilota and Veicolo must not be null here, or Trim throws before the try block is
             // reached.
             FileInfo f = new FileInfo(path + @"\Math\" + InfoEvento.Pilota.Trim() + "-" + InfoEvento.Veicolo.Trim() + ".mth");
+            StreamReader read = null;
             try
             {
-                StreamReader read = f.OpenText();
+                read = f.OpenText();
                 this._mathFound = true;
 
                 string[] datiMth = read.ReadLine().Split('/');
@@ -420,6 +427,9 @@ namespace IxreTra
                 read.Close();
             }
             catch (System.IO.FileNotFoundException) { }
+            catch (System.IO.DirectoryNotFoundException) { }
+            // A short or unreadable file still throws, but the reader is closed first.
+            finally { if (read != null) read.Close(); }
         }
 
         /// <summary>
@@ -454,6 +464,7 @@ namespace IxreTra
         private void inizializzate()
         {
             this._dataMath = new List<ChannelMath>();
+            this._mathFound = false;
             this._SetupEvento = new SetupEvento();
             this._SetupAnalogiche = new SetupAnalogiche();
             this._SetupAnalogiche.Analogiche = new List<DatoAnalog>();

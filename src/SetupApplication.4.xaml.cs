@@ -57,9 +57,11 @@ namespace IxreTra
                 return;
             }
 
-            // Assigned on every path that reaches the writing code. Each failure path returns
-            // after showing its message.
-            StreamWriter sw;
+            // file is assigned on every path that reaches the writing code. Each failure path returns
+            // after showing its message. The lines are built in sw, in memory, and the file is only
+            // emptied and written once every line is built, so a value that throws leaves it as it was.
+            FileStream file;
+            StringWriter sw = new StringWriter();
             // true asks for a folder and writes CONFIG.CFG there. false overwrites the file at
             // _nomeFile.
             if (stato == true)
@@ -71,9 +73,9 @@ namespace IxreTra
 
                 try
                 {
-                    // new StreamWriter creates the file or truncates an existing one, so the
-                    // previous content is lost as soon as this succeeds.
-                    sw = new StreamWriter(@fld.SelectedPath + "\\CONFIG.CFG");
+                    // The file is created, or opened as it is, so a place that cannot be written
+                    // is reported before anything is built.
+                    file = new FileStream(@fld.SelectedPath + "\\CONFIG.CFG", FileMode.OpenOrCreate, FileAccess.Write);
                 }
                 catch
                 {
@@ -85,7 +87,7 @@ namespace IxreTra
             {
                 try
                 {
-                    sw = new StreamWriter(@_nomeFile);
+                    file = new FileStream(@_nomeFile, FileMode.OpenOrCreate, FileAccess.Write);
                 }
                 catch
                 {
@@ -201,13 +203,14 @@ namespace IxreTra
             if (cbUnit_ACCZ.SelectedIndex == 0) unit = "G"; else unit = "A";
             rigaCSV = "AZ=" + cbFilter_ACCZ.SelectedIndex + "/" + unit + "/" + convertData(txtCMIN_ACCZ.Value) + "/" + convertData(txtCMAX_ACCZ.Value) + "/" + ckD_R + "/" + ckU_R;
             sw.WriteLine(rigaCSV);
-            // The file is closed before salvaMath runs, so CONFIG.CFG is complete even if the math
-            // file fails.
+            // The file is written and closed before salvaMath runs, so CONFIG.CFG is complete even if
+            // the math file fails.
+            file.SetLength(0);
+            using (StreamWriter scrittura = new StreamWriter(file)) scrittura.Write(sw.ToString());
             sw.Close();
 
-            // salvaMath shows its own error and returns normally. The success message below is
-            // therefore shown even when the .mth file could not be written.
-            salvaMath();
+            // salvaMath shows its own error and returns false; the success message is then not shown.
+            if (!salvaMath()) return;
 
             System.Windows.MessageBox.Show(_ControlLanguage.Find("exportConfigOK"), _ControlLanguage.Find("info"), MessageBoxButton.OK, MessageBoxImage.Information);
         }
@@ -215,9 +218,10 @@ namespace IxreTra
         /// <summary>
         /// Writes the three derived channels D1, D2 and DS to
         /// math\&lt;driver&gt;-&lt;vehicle&gt;.mth under the application folder, one line each,
-        /// overwriting any earlier file for that pair.
+        /// overwriting any earlier file for that pair. Returns false, after showing the error, when
+        /// the file could not be written.
         /// </summary>
-        private void salvaMath()
+        private bool salvaMath()
         {
             try
             {
@@ -251,8 +255,9 @@ namespace IxreTra
             catch
             {
                 System.Windows.MessageBox.Show(_ControlLanguage.Find("exportConfigERR"), _ControlLanguage.Find("errore"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return;
+                return false;
             }
+            return true;
         }
 
     

@@ -125,9 +125,9 @@ namespace IxreTra
 
       //lettura file originale
       var filePath = new System.IO.FileInfo(_nomeFile);
-      // The whole file is read into memory before the writer is opened, because the StreamWriter
-      // below is created with append set to false and truncates the file. The channel lines at 12
-      // to 15 are taken from this copy.
+      // The whole file is read into memory and the new lines are built in memory too; the file is
+      // only rewritten once every line is built, so a line that throws leaves it as it was. The
+      // channel lines at 12 to 15 are taken from this copy.
       var txtReader = filePath.OpenText();
       // A second Save in the same window reads the file again from scratch.
       recsOrig.Clear();
@@ -142,7 +142,7 @@ namespace IxreTra
       txtReader.Close();
 
       //Setup file
-      var writer = new System.IO.StreamWriter(_nomeFile, false, System.Text.Encoding.UTF8);
+      var writer = new System.IO.StringWriter();
       //aggiornamento con scrittura
       string line, chk1, chk2;
       int _offset;
@@ -200,7 +200,7 @@ namespace IxreTra
               // the U flag. XMIN and XMAX go through Convert.ToInt16, which rounds to the nearest
               // integer (half to even), and are then padded to four digits. For example, 25.6
               // becomes "0026". A value outside -32768 to 32767 throws OverflowException, and this
-              // code runs after the try block.
+              // code runs after the try block, before the file is rewritten.
               line = "*A1=" +
                 Convert.ToInt16(txtXMIN_A1.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A1.Value).ToString("D4") + "/" + convertData(txtYMIN_A1.Value) + "/" +
                 convertData(txtYMAX_A1.Value) + "/" +
@@ -476,21 +476,22 @@ namespace IxreTra
             }
         }
       }
-      // The writer is flushed and closed before salvaMath runs, so the session file is complete on
-      // disk by then.
+      // The session file is written whole before salvaMath runs, so it is complete on disk by then.
+      System.IO.File.WriteAllText(_nomeFile, writer.ToString(), System.Text.Encoding.UTF8);
       writer.Flush();
       writer.Close();
 
       //salvataggio specifici MATH
-      salvaMath();
+      bool mathSalvato = salvaMath();
 
       //reset stato sessione
       if (Container != null)
         Container.RefreshData = true;
 
-      // This confirmation only appears when the whole rewrite and salvaMath finished without an
-      // exception.
-      MessageBox.Show(_ControlLanguage.Find("salvataggioOK") ?? "", _ControlLanguage.Find("info") ?? "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+      // This confirmation only appears when the whole rewrite finished without an exception and
+      // salvaMath wrote the .mth file; otherwise salvaMath has shown its error.
+      if (mathSalvato)
+        MessageBox.Show(_ControlLanguage.Find("salvataggioOK") ?? "", _ControlLanguage.Find("info") ?? "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
     }
 
     void ExportIniFile(object sender, RoutedEventArgs e)

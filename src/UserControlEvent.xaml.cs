@@ -27,9 +27,8 @@ namespace IxreTra
         /// </summary>
         int[] _eventi;
         /// <summary>
-        /// Running 1-based lap counter used by giriEvento_LoadingRow. It goes up by one for each
-        /// row that loads and returns to 0 once it reaches the lap count of that row's session. The
-        /// colour lookup therefore relies on rows loading in lap order, starting from 0.
+        /// Lap number of the row that giriEvento_LoadingRow is colouring, taken from that row's
+        /// Giro, so rows may load in any order and in any grid.
         /// </summary>
         int riga;
 
@@ -108,6 +107,8 @@ namespace IxreTra
                         // The flag is set before resetStatoGriglie so the host already sees
                         // session mode when the channels are cleared and lap 0 is added.
                         _Container.ListaEventi[0].ModalitaSessione = true;
+                        // Laps of every other session lose their selection with their channels.
+                        chkSelectAll_Checked(0);
                         resetStatoGriglie(0);
                         // Lap number 0 is passed here, not a 1-based lap, and selezioneGiroMouse
                         // never sends 0. In this panel, 0 stands for the whole session.
@@ -129,6 +130,7 @@ namespace IxreTra
                     if (btnSession1.IsChecked == true)
                     {
                         _Container.ListaEventi[1].ModalitaSessione = true;
+                        chkSelectAll_Checked(1);
                         resetStatoGriglie(1);
                         _Container.chiamataEventoAggiungi(0, 1);
                     }
@@ -166,6 +168,7 @@ namespace IxreTra
                     if (btnSession3.IsChecked == true)
                     {
                         _Container.ListaEventi[3].ModalitaSessione = true;
+                        chkSelectAll_Checked(3);
                         resetStatoGriglie(3);
                         _Container.chiamataEventoAggiungi(0, 3);
                     }
@@ -183,6 +186,7 @@ namespace IxreTra
                     if (btnSession4.IsChecked == true)
                     {
                         _Container.ListaEventi[4].ModalitaSessione = true;
+                        chkSelectAll_Checked(4);
                         resetStatoGriglie(4);
                         _Container.chiamataEventoAggiungi(0, 4);
                     }
@@ -200,6 +204,7 @@ namespace IxreTra
                     if (btnSession5.IsChecked == true)
                     {
                         _Container.ListaEventi[5].ModalitaSessione = true;
+                        chkSelectAll_Checked(5);
                         resetStatoGriglie(5);
                         _Container.chiamataEventoAggiungi(0, 5);
                     }
@@ -218,36 +223,36 @@ namespace IxreTra
         }
 
         /// <summary>
-        /// Rebinds the main grid every time. Of the extra grids, only the one whose index equals
-        /// ListaEventi.Count - 1 is rebound. For example, with 4 sessions only giriEvento3 is
-        /// rebound. Items.Refresh regenerates the rows, so LoadingRow colours them again.
+        /// Rebinds the main grid every time, and each extra grid whose session is in ListaEventi.
+        /// For example, with 4 sessions giriEvento1 to giriEvento3 are rebound. Items.Refresh
+        /// regenerates the rows, so LoadingRow colours them again.
         /// </summary>
         public void aggiornaGriglie()
         {
             giriEvento.Items.Refresh();
             giriEvento.ItemsSource = _Container.ListaEventi[0].Giri;
 
-            if (_Container.ListaEventi.Count == 2)
+            if (_Container.ListaEventi.Count >= 2)
             {
                 giriEvento1.Items.Refresh();
                 giriEvento1.ItemsSource = _Container.ListaEventi[1].Giri;
             }
-            if (_Container.ListaEventi.Count == 3)
+            if (_Container.ListaEventi.Count >= 3)
             {
                 giriEvento2.Items.Refresh();
                 giriEvento2.ItemsSource = _Container.ListaEventi[2].Giri;
             }
-            if (_Container.ListaEventi.Count == 4)
+            if (_Container.ListaEventi.Count >= 4)
             {
                 giriEvento3.Items.Refresh();
                 giriEvento3.ItemsSource = _Container.ListaEventi[3].Giri;
             }
-            if (_Container.ListaEventi.Count == 5)
+            if (_Container.ListaEventi.Count >= 5)
             {
                 giriEvento4.Items.Refresh();
                 giriEvento4.ItemsSource = _Container.ListaEventi[4].Giri;
             }
-            if (_Container.ListaEventi.Count == 6)
+            if (_Container.ListaEventi.Count >= 6)
             {
                 giriEvento5.Items.Refresh();
                 giriEvento5.ItemsSource = _Container.ListaEventi[5].Giri;
@@ -365,8 +370,8 @@ namespace IxreTra
         /// <summary>
         /// Toggles the selection of the lap under the mouse in the grid that was clicked. A new lap
         /// can only be selected while the host reports fewer than 3 active laps (GiriAttivi &lt;
-        /// 3). Deselecting an already selected lap is always allowed. Rows index from 0 but laps go
-        /// to the host 1-based, so row 0 is lap 1.
+        /// 3). Deselecting an already selected lap is always allowed. Giri indexes from 0 but laps go
+        /// to the host 1-based, so index 0 is lap 1.
         /// </summary>
         private void selezioneGiroMouse(Object sender, MouseButtonEventArgs e)
         {
@@ -928,8 +933,9 @@ namespace IxreTra
 
         /// <summary>
         /// Finds the row under the mouse by hit-testing each row in its own coordinates and returns
-        /// the first row index that contains the point. It returns -1 if no row matches. Rows
-        /// without a container, such as virtualized rows off screen, are skipped.
+        /// the index in Giri (Lap - 1) of the first row that contains the point, so a grid sorted by
+        /// a column still gives its own lap. It returns -1 if no row matches. Rows without a
+        /// container, such as virtualized rows off screen, are skipped.
         /// </summary>
         private int GetDataGridItemCurrentRowIndex(GetDragDropPosition pos, DataGrid data)
         {
@@ -939,7 +945,7 @@ namespace IxreTra
                 DataGridRow itm = GetDataGridRowItem(i, data);
                 if (itm != null && IsTheMouseOnTargetRow(itm, pos))
                 {
-                    curIndex = i;
+                    curIndex = ((Giro)itm.Item).Lap - 1;
                     break;
                 }
             }
@@ -967,14 +973,13 @@ namespace IxreTra
         /// <summary>
         /// Colours a loading row by the channel its lap is assigned to. Channel 1 is red, channel 2
         /// is green and channel 3 is yellow. Unselected laps, and selected laps with no active
-        /// channel, keep the default background. The lap number comes from riga, not from the row's
-        /// own index.
+        /// channel, keep the default background. The lap number is the row's own Giro.Lap.
         /// </summary>
         private void giriEvento_LoadingRow(object sender, DataGridRowEventArgs e)
         {
-            riga++;
             // The null check on the row's item is skipped, so every item must be a Giro.
             Giro gs = e.Row.DataContext as Giro;
+            riga = gs.Lap;
 
             switch (((DataGrid)sender).Name)
             {
@@ -984,9 +989,6 @@ namespace IxreTra
                         if (getChannelOfRow(riga, 0) == 1)
                         {
                             e.Row.Background = redBrush;
-                            // The counter wraps once the last lap of this session has loaded, so
-                            // the next full reload starts again at lap 1. Every exit path from the
-                            // case repeats this reset.
                             if (riga == _Container.ListaEventi[0].Giri.Count())
                                 riga = 0;
                             break;
