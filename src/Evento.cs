@@ -170,10 +170,10 @@ namespace IxreTra
             StreamReader read = f.OpenText();
             LetturaDati lettura = new LetturaDati();
             RicercaRecordMancante mr = new RicercaRecordMancante();
-            int maxMissing = 0;
+            int totMancanti = 0;
             lettura.main();
             string riga;
-            string[] strTemp = new string[100];
+            string[] campi;
             int i;
             int z;
             // The header is read in fixed blocks of 2, 8, 8 and 4 lines. Only the result parsed
@@ -182,9 +182,7 @@ namespace IxreTra
             {
                 riga = read.ReadLine();
                 this._Filecopia.Add(riga);
-                SetupEvento _tempEv = new SetupEvento();
-                _tempEv = lettura.letturaInfoEvento(riga);
-                this._SetupEvento = _tempEv;
+                this._SetupEvento = lettura.letturaInfoEvento(riga);
             }
 
             if (this._SetupEvento == null)
@@ -198,9 +196,7 @@ namespace IxreTra
             {
                 riga = read.ReadLine();
                 this._Filecopia.Add(riga);
-                SetupAnalogiche _tempAna = new SetupAnalogiche();
-                _tempAna = lettura.letturaAnalogiche(riga);
-                this._SetupAnalogiche = _tempAna;
+                this._SetupAnalogiche = lettura.letturaAnalogiche(riga);
             }
 
             if (this._SetupAnalogiche == null)
@@ -213,9 +209,7 @@ namespace IxreTra
             {
                 riga = read.ReadLine();
                 this._Filecopia.Add(riga);
-                SetupDigitali _tempDig = new SetupDigitali();
-                _tempDig = lettura.letturaDigitali(riga);
-                this._SetupDigitali = _tempDig;
+                this._SetupDigitali = lettura.letturaDigitali(riga);
             }
 
 
@@ -229,10 +223,7 @@ namespace IxreTra
             {
                 riga = read.ReadLine();
                 this._Filecopia.Add(riga);
-                SetupPoint _tempPoint = new SetupPoint();
-                _tempPoint = lettura.letturaPoint(riga);
-
-                this._SetupPoint = _tempPoint;
+                this._SetupPoint = lettura.letturaPoint(riga);
             }
 
             if (this._SetupPoint == null)
@@ -264,10 +255,10 @@ namespace IxreTra
             {
                 riga = read.ReadLine();
                 // An empty line throws here, outside the try block, and that stops the whole load.
-                string prova = riga.Substring(0, 1);
+                string primoCarattere = riga.Substring(0, 1);
                 this._Filecopia.Add(riga);
-                if (lettura.fineFile(prova) == 0) break;
-                strTemp = riga.Split(';');
+                if (lettura.fineFile(primoCarattere) == 0) break;
+                campi = riga.Split(';');
                 // A line that fails to parse is skipped and its number is printed. It stays in
                 // _Filecopia, so setNote writes it back unchanged.
                 try
@@ -275,30 +266,30 @@ namespace IxreTra
                     riga_letta++;
                     Record nuovoRecord = new Record()
                     {
-                        Time = System.Convert.ToDouble(strTemp[0], System.Globalization.CultureInfo.InvariantCulture),
-                        Latitudine = System.Convert.ToDouble(strTemp[1], System.Globalization.CultureInfo.InvariantCulture),
-                        Longitudine = System.Convert.ToDouble(strTemp[2], System.Globalization.CultureInfo.InvariantCulture),
-                        Gps = strTemp[3],
-                        Dir = System.Convert.ToDouble(strTemp[4], System.Globalization.CultureInfo.InvariantCulture),
-                        Gear = System.Convert.ToDouble(strTemp[5], System.Globalization.CultureInfo.InvariantCulture),
-                        AxisX = System.Convert.ToDouble(strTemp[6], System.Globalization.CultureInfo.InvariantCulture),
-                        AxisY = System.Convert.ToDouble(strTemp[7], System.Globalization.CultureInfo.InvariantCulture),
-                        AxisZ = System.Convert.ToDouble(strTemp[8], System.Globalization.CultureInfo.InvariantCulture),
-                        Batt = System.Convert.ToDouble(strTemp[9], System.Globalization.CultureInfo.InvariantCulture),
-                        Power = System.Convert.ToDouble(strTemp[10], System.Globalization.CultureInfo.InvariantCulture),
-                        Speed1 = System.Convert.ToDouble(strTemp[11], System.Globalization.CultureInfo.InvariantCulture),
-                        Speed2 = System.Convert.ToDouble(strTemp[12], System.Globalization.CultureInfo.InvariantCulture),
-                        An1 = System.Convert.ToDouble(strTemp[13], System.Globalization.CultureInfo.InvariantCulture),
-                        An2 = System.Convert.ToDouble(strTemp[14], System.Globalization.CultureInfo.InvariantCulture),
-                        An3 = System.Convert.ToDouble(strTemp[15], System.Globalization.CultureInfo.InvariantCulture),
-                        An4 = System.Convert.ToDouble(strTemp[16], System.Globalization.CultureInfo.InvariantCulture),
-                        An5 = System.Convert.ToDouble(strTemp[17], System.Globalization.CultureInfo.InvariantCulture),
-                        An6 = System.Convert.ToDouble(strTemp[18], System.Globalization.CultureInfo.InvariantCulture),
-                        An7 = System.Convert.ToDouble(strTemp[19], System.Globalization.CultureInfo.InvariantCulture),
-                        An8 = System.Convert.ToDouble(strTemp[20], System.Globalization.CultureInfo.InvariantCulture),
-                        SpeedGps = System.Convert.ToDouble(strTemp[21], System.Globalization.CultureInfo.InvariantCulture),
-                        Rpm = System.Convert.ToDouble(strTemp[22], System.Globalization.CultureInfo.InvariantCulture),
-                        Th20 = System.Convert.ToDouble(strTemp[23], System.Globalization.CultureInfo.InvariantCulture),
+                        Time = System.Convert.ToDouble(campi[0], System.Globalization.CultureInfo.InvariantCulture),
+                        Latitudine = System.Convert.ToDouble(campi[1], System.Globalization.CultureInfo.InvariantCulture),
+                        Longitudine = System.Convert.ToDouble(campi[2], System.Globalization.CultureInfo.InvariantCulture),
+                        Gps = campi[3],
+                        Dir = System.Convert.ToDouble(campi[4], System.Globalization.CultureInfo.InvariantCulture),
+                        Gear = System.Convert.ToDouble(campi[5], System.Globalization.CultureInfo.InvariantCulture),
+                        AxisX = System.Convert.ToDouble(campi[6], System.Globalization.CultureInfo.InvariantCulture),
+                        AxisY = System.Convert.ToDouble(campi[7], System.Globalization.CultureInfo.InvariantCulture),
+                        AxisZ = System.Convert.ToDouble(campi[8], System.Globalization.CultureInfo.InvariantCulture),
+                        Batt = System.Convert.ToDouble(campi[9], System.Globalization.CultureInfo.InvariantCulture),
+                        Power = System.Convert.ToDouble(campi[10], System.Globalization.CultureInfo.InvariantCulture),
+                        Speed1 = System.Convert.ToDouble(campi[11], System.Globalization.CultureInfo.InvariantCulture),
+                        Speed2 = System.Convert.ToDouble(campi[12], System.Globalization.CultureInfo.InvariantCulture),
+                        An1 = System.Convert.ToDouble(campi[13], System.Globalization.CultureInfo.InvariantCulture),
+                        An2 = System.Convert.ToDouble(campi[14], System.Globalization.CultureInfo.InvariantCulture),
+                        An3 = System.Convert.ToDouble(campi[15], System.Globalization.CultureInfo.InvariantCulture),
+                        An4 = System.Convert.ToDouble(campi[16], System.Globalization.CultureInfo.InvariantCulture),
+                        An5 = System.Convert.ToDouble(campi[17], System.Globalization.CultureInfo.InvariantCulture),
+                        An6 = System.Convert.ToDouble(campi[18], System.Globalization.CultureInfo.InvariantCulture),
+                        An7 = System.Convert.ToDouble(campi[19], System.Globalization.CultureInfo.InvariantCulture),
+                        An8 = System.Convert.ToDouble(campi[20], System.Globalization.CultureInfo.InvariantCulture),
+                        SpeedGps = System.Convert.ToDouble(campi[21], System.Globalization.CultureInfo.InvariantCulture),
+                        Rpm = System.Convert.ToDouble(campi[22], System.Globalization.CultureInfo.InvariantCulture),
+                        Th20 = System.Convert.ToDouble(campi[23], System.Globalization.CultureInfo.InvariantCulture),
                         D1 = 0,
                         D2 = 0,
                         Ds = 0
@@ -317,8 +308,7 @@ namespace IxreTra
 
                     if (_BackupRecord.Count > 1)
                     {
-                        List<Record> MissingRecord = new List<Record>();    //REcord mancanti fra il precedente e l'attuale
-                        MissingRecord = mr.check(precedente, nuovoRecord);
+                        List<Record> MissingRecord = mr.check(precedente, nuovoRecord);    //Record mancanti fra il precedente e l'attuale
 
                         if (MissingRecord != null)
                         {
@@ -327,7 +317,7 @@ namespace IxreTra
                             foreach (Record temp in MissingRecord)
                             {
                                 _BackupRecord.Add(temp);                        //Inserisco i record mancanti
-                                maxMissing++;
+                                totMancanti++;
                             }
                             _BackupRecord.Add(attuale_tmp);                     //Inserisco nuovamente il record che avevo tolto la riga prima
                         }
@@ -605,9 +595,7 @@ namespace IxreTra
             // with the one before it. The same Record object is shared, not copied.
             for (int i = 1; i < _Giri.Count; i++)
             {
-                Record r = new Record();
-                r = this._Giri[i - 1].Dati.Last();
-                this._Giri[i].Dati.Insert(1, r);
+                this._Giri[i].Dati.Insert(1, this._Giri[i - 1].Dati.Last());
             }
         }
 
@@ -626,9 +614,9 @@ namespace IxreTra
 
             if (lap == 0)
             {
-                foreach (var temp in this._Giri)
+                foreach (var giro in this._Giri)
                 {
-                    foreach (var t in temp.Dati)
+                    foreach (var t in giro.Dati)
                     {
                         Point p = new Point() { X = t.Longitudine, Y = t.Latitudine };
                         PointG.Add(p);
@@ -653,51 +641,51 @@ namespace IxreTra
         }
 
         /// <summary>
-        /// Metodo che restituisce la un lista di velocità del giro selezionato
+        /// Metodo che restituisce la lista dei valori del canale dato nel giro selezionato
         /// </summary>
         /// <param name="lap">Numero del giro</param>
-        /// <returns>Lista di velocità</returns>
+        /// <returns>Lista dei valori</returns>
         public List<double> getValue(string dato, int lap)
         {
-            List<double> velocita = new List<double>();
+            List<double> valori = new List<double>();
 
             if (lap == 0)
             {
-                foreach (var temp in this._Giri)
+                foreach (var giro in this._Giri)
                 {
-                    foreach (var t in temp.Dati)
+                    foreach (var t in giro.Dati)
                     {
                         switch (dato)
                         {
-                            case "SpeedGps": velocita.Add(t.SpeedGps); break;
-                            case "Dir": velocita.Add(t.Dir); break;
-                            case "Gear": velocita.Add(t.Gear); break;
-                            case "AxisX": velocita.Add(t.AxisX); break;
-                            case "AxisY": velocita.Add(t.AxisY); break;
-                            case "AxisZ": velocita.Add(t.AxisZ); break;
-                            case "Batt": velocita.Add(t.Batt); break;
-                            case "Power": velocita.Add(t.Power); break;
-                            case "Rpm": velocita.Add(t.Rpm); break;
-                            case "Speed1": velocita.Add(t.Speed1); break;
-                            case "Speed2": velocita.Add(t.Speed2); break;
-                            case "Th20": velocita.Add(t.Th20); break;
-                            case "An1": velocita.Add(t.An1); break;
-                            case "An2": velocita.Add(t.An2); break;
-                            case "An3": velocita.Add(t.An3); break;
-                            case "An4": velocita.Add(t.An4); break;
-                            case "An5": velocita.Add(t.An5); break;
-                            case "An6": velocita.Add(t.An6); break;
-                            case "An7": velocita.Add(t.An7); break;
-                            case "An8": velocita.Add(t.An8); break;
-                            case "Ds1": velocita.Add(t.D1); break;
-                            case "Ds2": velocita.Add(t.D2); break;
-                            case "DsS": velocita.Add(t.Ds); break;
+                            case "SpeedGps": valori.Add(t.SpeedGps); break;
+                            case "Dir": valori.Add(t.Dir); break;
+                            case "Gear": valori.Add(t.Gear); break;
+                            case "AxisX": valori.Add(t.AxisX); break;
+                            case "AxisY": valori.Add(t.AxisY); break;
+                            case "AxisZ": valori.Add(t.AxisZ); break;
+                            case "Batt": valori.Add(t.Batt); break;
+                            case "Power": valori.Add(t.Power); break;
+                            case "Rpm": valori.Add(t.Rpm); break;
+                            case "Speed1": valori.Add(t.Speed1); break;
+                            case "Speed2": valori.Add(t.Speed2); break;
+                            case "Th20": valori.Add(t.Th20); break;
+                            case "An1": valori.Add(t.An1); break;
+                            case "An2": valori.Add(t.An2); break;
+                            case "An3": valori.Add(t.An3); break;
+                            case "An4": valori.Add(t.An4); break;
+                            case "An5": valori.Add(t.An5); break;
+                            case "An6": valori.Add(t.An6); break;
+                            case "An7": valori.Add(t.An7); break;
+                            case "An8": valori.Add(t.An8); break;
+                            case "Ds1": valori.Add(t.D1); break;
+                            case "Ds2": valori.Add(t.D2); break;
+                            case "DsS": valori.Add(t.Ds); break;
                         }
 
 
                     }
                 }
-                return velocita;
+                return valori;
             }
 
             for (int a = 0; a < _Giri.Count; a++)
@@ -708,29 +696,29 @@ namespace IxreTra
                     {
                         switch (dato)
                         {
-                            case "SpeedGps": velocita.Add(t.SpeedGps); break;
-                            case "Dir": velocita.Add(t.Dir); break;
-                            case "Gear": velocita.Add(t.Gear); break;
-                            case "AxisX": velocita.Add(t.AxisX); break;
-                            case "AxisY": velocita.Add(t.AxisY); break;
-                            case "AxisZ": velocita.Add(t.AxisZ); break;
-                            case "Batt": velocita.Add(t.Batt); break;
-                            case "Power": velocita.Add(t.Power); break;
-                            case "Rpm": velocita.Add(t.Rpm); break;
-                            case "Speed1": velocita.Add(t.Speed1); break;
-                            case "Speed2": velocita.Add(t.Speed2); break;
-                            case "Th20": velocita.Add(t.Th20); break;
-                            case "An1": velocita.Add(t.An1); break;
-                            case "An2": velocita.Add(t.An2); break;
-                            case "An3": velocita.Add(t.An3); break;
-                            case "An4": velocita.Add(t.An4); break;
-                            case "An5": velocita.Add(t.An5); break;
-                            case "An6": velocita.Add(t.An6); break;
-                            case "An7": velocita.Add(t.An7); break;
-                            case "An8": velocita.Add(t.An8); break;
-                            case "Ds1": velocita.Add(t.D1); break;
-                            case "Ds2": velocita.Add(t.D2); break;
-                            case "DsS": velocita.Add(t.Ds); break;
+                            case "SpeedGps": valori.Add(t.SpeedGps); break;
+                            case "Dir": valori.Add(t.Dir); break;
+                            case "Gear": valori.Add(t.Gear); break;
+                            case "AxisX": valori.Add(t.AxisX); break;
+                            case "AxisY": valori.Add(t.AxisY); break;
+                            case "AxisZ": valori.Add(t.AxisZ); break;
+                            case "Batt": valori.Add(t.Batt); break;
+                            case "Power": valori.Add(t.Power); break;
+                            case "Rpm": valori.Add(t.Rpm); break;
+                            case "Speed1": valori.Add(t.Speed1); break;
+                            case "Speed2": valori.Add(t.Speed2); break;
+                            case "Th20": valori.Add(t.Th20); break;
+                            case "An1": valori.Add(t.An1); break;
+                            case "An2": valori.Add(t.An2); break;
+                            case "An3": valori.Add(t.An3); break;
+                            case "An4": valori.Add(t.An4); break;
+                            case "An5": valori.Add(t.An5); break;
+                            case "An6": valori.Add(t.An6); break;
+                            case "An7": valori.Add(t.An7); break;
+                            case "An8": valori.Add(t.An8); break;
+                            case "Ds1": valori.Add(t.D1); break;
+                            case "Ds2": valori.Add(t.D2); break;
+                            case "DsS": valori.Add(t.Ds); break;
                         }
 
 
@@ -738,7 +726,7 @@ namespace IxreTra
                 }
             }
 
-            return velocita;
+            return valori;
         }
 
         /// <summary>
@@ -786,7 +774,7 @@ namespace IxreTra
         /// Does not handle lap 0 or the Ds channels. If the lap is not found or the channel name is
         /// unknown, the list is empty and Min, Max and Average throw InvalidOperationException.
         /// </summary>
-        private double operazioniLista(int lap, string dato, string valore)
+        private double operazioniLista(int lap, string dato, string operazione)
         {
             List<double> coll = new List<double>();
             foreach (var giro in this.Giri)
@@ -862,11 +850,11 @@ namespace IxreTra
                 }
             }
             
-            if (valore == "min")
+            if (operazione == "min")
                 return coll.Min();
-            else if (valore == "max")
+            else if (operazione == "max")
                 return coll.Max();
-            else if (valore == "avg")
+            else if (operazione == "avg")
                 return coll.Average();
             else
                 return 0;
