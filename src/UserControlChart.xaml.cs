@@ -109,7 +109,7 @@ namespace IxreTra
         }
 
         /// <summary>
-        /// Sets the marker of channel canale at x (day fraction from lap start, as convertToAoDate
+        /// Sets the marker of channel canale at x (day fraction from lap start, as convertToOADate
         /// gives it) and writes the values under it.
         /// </summary>
         public void addMarker(double x, int canale)

@@ -73,9 +73,9 @@ namespace IxreTra
                         System.Windows.Point p = C1Maps.ScreenToGeographic(e.GetPosition(C1Maps));
                         // Coordinates are stored rounded to 6 decimals. For latitude 1e-6° is
                         // about 0.11 m, which is finer than GPS error.
-                        System.Windows.Point p_coma = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
-                        nuoviPoint.Traguardo = p_coma;
-                        addPin(p_coma, "ico-fl");
+                        System.Windows.Point puntoArrotondato = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
+                        nuoviPoint.Traguardo = puntoArrotondato;
+                        addPin(puntoArrotondato, "ico-fl");
                         // Each flag is cleared once its marker is placed, so the next right-click
                         // doesn't move it again.
                         _Container.ModifyFl = false;
@@ -83,25 +83,25 @@ namespace IxreTra
                     if (_Container.ModifyI1)
                     {
                         System.Windows.Point p = C1Maps.ScreenToGeographic(e.GetPosition(C1Maps));
-                        System.Windows.Point p_coma = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
-                        nuoviPoint.Intermedio1 = p_coma;
-                        addPin(p_coma , "ico-i1");
+                        System.Windows.Point puntoArrotondato = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
+                        nuoviPoint.Intermedio1 = puntoArrotondato;
+                        addPin(puntoArrotondato, "ico-i1");
                         _Container.ModifyI1 = false;
                     }
                     if (_Container.ModifyI2)
                     {
                         System.Windows.Point p = C1Maps.ScreenToGeographic(e.GetPosition(C1Maps));
-                        System.Windows.Point p_coma = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
-                        nuoviPoint.Intermedio2 = p_coma;
-                        addPin(p_coma, "ico-i2");
+                        System.Windows.Point puntoArrotondato = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
+                        nuoviPoint.Intermedio2 = puntoArrotondato;
+                        addPin(puntoArrotondato, "ico-i2");
                         _Container.ModifyI2 = false;
                     }
                     if (_Container.ModifyI3)
                     {
                         System.Windows.Point p = C1Maps.ScreenToGeographic(e.GetPosition(C1Maps));
-                        System.Windows.Point p_coma = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
-                        nuoviPoint.Intermedio3 = p_coma;
-                        addPin(p_coma, "ico-i3");
+                        System.Windows.Point puntoArrotondato = new System.Windows.Point(Math.Round(p.X, 6), Math.Round(p.Y, 6));
+                        nuoviPoint.Intermedio3 = puntoArrotondato;
+                        addPin(puntoArrotondato, "ico-i3");
                         _Container.ModifyI3 = false;
                     }
                 }
@@ -256,15 +256,13 @@ namespace IxreTra
         }
         private void MouseMoveCoordinates(object sender, MouseEventArgs e)
         {
-            C1.WPF.Maps.C1Maps p = (sender as C1.WPF.Maps.C1Maps);
+            C1.WPF.Maps.C1Maps mappa = (sender as C1.WPF.Maps.C1Maps);
             // ScreenToGeographic returns longitude in X and latitude in Y. Every Point built for
             // the map in this class uses that same order.
-            System.Windows.Point map = p.ScreenToGeographic(e.GetPosition(p)); // map contiene le coordinate, quindi non in mercator, quindi non necessita ulteriore conversione.
+            System.Windows.Point coordinate = mappa.ScreenToGeographic(e.GetPosition(mappa)); // coordinate contiene le coordinate, quindi non in mercator, quindi non necessita ulteriore conversione.
 
-            _Container.lblLONG.Content = Math.Round(map.X, 8);
-            _Container.lablLAT.Content = Math.Round(map.Y, 8);
-
-            System.Windows.Point posizione = new System.Windows.Point(map.X, map.Y);
+            _Container.lblLONG.Content = Math.Round(coordinate.X, 8);
+            _Container.lablLAT.Content = Math.Round(coordinate.Y, 8);
 
             // While a marker is being placed it follows the cursor as a preview. The
             // right-button-up handler stores the final position.
@@ -274,19 +272,19 @@ namespace IxreTra
                 {
                     if (_Container.ModifyFl)
                     {
-                        addPin(posizione, "ico-fl");
+                        addPin(coordinate, "ico-fl");
                     }
                     if (_Container.ModifyI1)
                     {
-                        addPin(posizione, "ico-i1");
+                        addPin(coordinate, "ico-i1");
                     }
                     if (_Container.ModifyI2)
                     {
-                        addPin(posizione, "ico-i2");
+                        addPin(coordinate, "ico-i2");
                     }
                     if (_Container.ModifyI3)
                     {
-                        addPin(posizione, "ico-i3");
+                        addPin(coordinate, "ico-i3");
                     }
                 }
             }
@@ -301,8 +299,8 @@ namespace IxreTra
                 Record r = _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[i];
                 _Container.aggiornaStatistiche(1, r, sel.evento, sel.lap);
                 // Chart markers use time since the lap's first sample, converted to a day fraction
-                // by convertToAoDate.
-                _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[0].Time), sel.canale);
+                // by convertToOADate.
+                _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[0].Time), sel.canale);
                 addPin(nuovo, "ico-red");
             }
             if (_LineGiro2.Visibility == Visibility.Visible && sel.canale == 2)
@@ -310,7 +308,7 @@ namespace IxreTra
                 _IndiceLap2 = i;
                 Record r = _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[i];
                 _Container.aggiornaStatistiche(2, r, sel.evento, sel.lap);
-                _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[0].Time), sel.canale);
+                _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[0].Time), sel.canale);
                 addPin(nuovo, "ico-green");
             }
             if (_LineGiro3.Visibility == Visibility.Visible && sel.canale == 3)
@@ -318,11 +316,11 @@ namespace IxreTra
                 _IndiceLap3 = i;
                 Record r = _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[i];
                 _Container.aggiornaStatistiche(3, r, sel.evento, sel.lap);
-                _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[0].Time), sel.canale);
+                _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[sel.evento].Giri[sel.lap - 1].Dati[0].Time), sel.canale);
                 addPin(nuovo, "ico-yellow");
             }
         }
-        private double convertToAoDate(double Sec)
+        private double convertToOADate(double Sec)
         {
             TimeSpan ts = TimeSpan.FromSeconds(Sec);
             // Builds a time of day from the lap-relative seconds. TimeSpan.Hours and Days are not
@@ -333,8 +331,7 @@ namespace IxreTra
             // The DateTime lies in year 1 and is shorter than one day, so ToOADate returns only
             // the fraction of a day, the same scale the chart markers use. Example: 83.5 s gives
             // 0:01:23.500, which is 83.5 / 86400 ≈ 0.000966.
-            double result = date.ToOADate();
-            return result;
+            return date.ToOADate();
         }
         /*********************************** Eventi Button ***************************************/
         private void btnLeftClick(object sender, RoutedEventArgs e)
@@ -395,7 +392,7 @@ namespace IxreTra
         /*********************************** Gestione Map ***************************************/
         private void inizializzate()
         {
-            //Dispatchet per la palleroli
+            //Dispatcher per i pallini
             _Dispatcher1 = new DispatcherTimer();
             _Dispatcher1.Tick += new EventHandler(dt_Tick1);
             // A 2 ms interval asks for the fastest rate the dispatcher allows. Playback speed
@@ -429,7 +426,7 @@ namespace IxreTra
             _LayerMap.Children.Add(_LineGiro1);
             _LayerMap.Children.Add(_LineGiro2);
             _LayerMap.Children.Add(_LineGiro3);
-            //creazione pointhitegrate
+            //creazione dei pin
 
             _I1 = new C1MapItemsLayer();
             _I2 = new C1MapItemsLayer();
@@ -480,7 +477,7 @@ namespace IxreTra
             }
             // The grid is built here at the minimum step, before _CreazioneMappa lets the step box
             // rebuild it.
-            createGriglia(50);
+            createGriglia((int)stepGrigliaTrack.Minimum);
             _CreazioneMappa = true;
         }
         private void setZoom()
@@ -499,10 +496,10 @@ namespace IxreTra
                 C1Maps.TargetCenter = center;
             }
 
-            string tstDir = System.AppDomain.CurrentDomain.BaseDirectory;
+            string baseDir = System.AppDomain.CurrentDomain.BaseDirectory;
             // The built-in startup file gets a fixed zoom of 18 on street tiles instead of a fit
             // to the lap bounds.
-            if (_Container.ListaEventi[0].File == tstDir + "initFile.SES")
+            if (_Container.ListaEventi[0].File == baseDir + "initFile.SES")
             {
                 C1Maps.Zoom = 18;
                 _MapSource = 2;
@@ -742,8 +739,8 @@ namespace IxreTra
                 // The grid is centred on the first sample of the first lap of the first event.
                 // Those must exist before setMainEvent runs.
                 double LongS = _Container.ListaEventi[0].Giri[0].Dati[0].Longitudine;
-                double LongL = _Container.ListaEventi[0].Giri[0].Dati[0].Latitudine;
-                Color light = Colors.LightGray; Color dark = Color.FromArgb(255, 68, 68, 68);; Color nero = Colors.Black;
+                double LatS = _Container.ListaEventi[0].Giri[0].Dati[0].Latitudine;
+                Color light = Colors.LightGray; Color dark = Color.FromArgb(255, 68, 68, 68); Color nero = Colors.Black;
                 C1Maps.Foreground = new SolidColorBrush(light);
                 C1Maps.Background = new SolidColorBrush(dark);
                 C1Maps.BorderBrush = new SolidColorBrush(nero);
@@ -766,26 +763,26 @@ namespace IxreTra
                     DoubleCollection col = new DoubleCollection();
                     col.Add(5.0);
                     col.Add(2.0);
-                    C1VectorPolyline linel = new C1VectorPolyline() { Stroke = easyGray, StrokeDashArray = col };
-                    var punti3 = new PointCollection();
-                    punti3.Add(new System.Windows.Point(posLong, LongL - distY));
-                    punti3.Add(new System.Windows.Point(posLong, LongL + distY));
-                    linel.Points = punti3;
+                    C1VectorPolyline linea = new C1VectorPolyline() { Stroke = easyGray, StrokeDashArray = col };
+                    var puntiLinea = new PointCollection();
+                    puntiLinea.Add(new System.Windows.Point(posLong, LatS - distY));
+                    puntiLinea.Add(new System.Windows.Point(posLong, LatS + distY));
+                    linea.Points = puntiLinea;
                     // Each line is inserted at index 0, so later lines sit beneath earlier ones.
                     // All of them use the same dash pattern of 5 on, 2 off.
-                    _Griglia.Children.Insert(0, linel);
+                    _Griglia.Children.Insert(0, linea);
                 }
-                for (var posLat = LongL - distY; posLat <= LongL + distY; posLat = posLat + passoY)
+                for (var posLat = LatS - distY; posLat <= LatS + distY; posLat = posLat + passoY)
                 {
                     DoubleCollection col = new DoubleCollection();
                     col.Add(5.0);
                     col.Add(2.0);
-                    C1VectorPolyline linel = new C1VectorPolyline() { Stroke = easyGray, StrokeDashArray = col};
-                    var punti3 = new PointCollection();
-                    punti3.Add(new System.Windows.Point(LongS - distX, posLat));
-                    punti3.Add(new System.Windows.Point(LongS + distX, posLat));
-                    linel.Points = punti3;
-                    _Griglia.Children.Insert(0, linel);
+                    C1VectorPolyline linea = new C1VectorPolyline() { Stroke = easyGray, StrokeDashArray = col};
+                    var puntiLinea = new PointCollection();
+                    puntiLinea.Add(new System.Windows.Point(LongS - distX, posLat));
+                    puntiLinea.Add(new System.Windows.Point(LongS + distX, posLat));
+                    linea.Points = puntiLinea;
+                    _Griglia.Children.Insert(0, linea);
                 }
             }
         }
@@ -839,7 +836,7 @@ namespace IxreTra
                     }
                     System.Windows.Point nuovo = new System.Windows.Point(r.Longitudine, r.Latitudine);
                     addPin(nuovo, "ico-red");
-                    _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                    _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
 
                     // Playback halts on the last sample. The index then wraps to 0 below, so the
                     // next Play starts the lap again from the beginning.
@@ -873,7 +870,7 @@ namespace IxreTra
                     }
                     System.Windows.Point nuovo = new System.Windows.Point(r.Longitudine, r.Latitudine);
                     addPin(nuovo, "ico-green");
-                    _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                    _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
 
                     if (_IndiceLap2 == _Container.ListaEventi[ev].Giri[giro - 1].Dati.Count - 1)
                     {
@@ -904,7 +901,7 @@ namespace IxreTra
                     }
                     System.Windows.Point nuovo = new System.Windows.Point(r.Longitudine, r.Latitudine);
                     addPin(nuovo, "ico-yellow");
-                    _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                    _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
 
                     if (_IndiceLap3 == _Container.ListaEventi[ev].Giri[giro - 1].Dati.Count - 1)
                     {
@@ -1026,9 +1023,9 @@ namespace IxreTra
                 }
             }
         }
-        public void GestioneAvanzamento(Boolean stato, int valore)
+        public void GestioneAvanzamento(Boolean avanti, int valore)
         {
-            if (stato)
+            if (avanti)
             {
                 //canale1
                 if (_LineGiro1.Visibility == Visibility.Visible)
@@ -1046,7 +1043,7 @@ namespace IxreTra
                             Record r = _Container.ListaEventi[ev].Giri[giro - 1].Dati[_IndiceLap1];
                             _Container.aggiornaStatistiche(1, r, ev, giro);
                             System.Windows.Point punto = new System.Windows.Point(r.Longitudine, r.Latitudine);
-                            _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                            _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
                             addPin(punto, "ico-red");
                         }
                     }
@@ -1063,7 +1060,7 @@ namespace IxreTra
                             Record r = _Container.ListaEventi[ev].Giri[giro - 1].Dati[_IndiceLap2];
                             _Container.aggiornaStatistiche(2, r, ev, giro);
                             System.Windows.Point punto = new System.Windows.Point(r.Longitudine, r.Latitudine);
-                            _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                            _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
                             addPin(punto, "ico-green");
                         }
                     }
@@ -1080,7 +1077,7 @@ namespace IxreTra
                             Record r = _Container.ListaEventi[ev].Giri[giro - 1].Dati[_IndiceLap3];
                             _Container.aggiornaStatistiche(3, r, ev, giro);
                             System.Windows.Point punto = new System.Windows.Point(r.Longitudine, r.Latitudine);
-                            _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                            _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
                             addPin(punto, "ico-yellow");
                         }
                     }
@@ -1101,7 +1098,7 @@ namespace IxreTra
                             Record r = _Container.ListaEventi[ev].Giri[giro - 1].Dati[_IndiceLap1];
                             _Container.aggiornaStatistiche(1, r, ev, giro);
                             System.Windows.Point punto = new System.Windows.Point(r.Longitudine, r.Latitudine);
-                            _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                            _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
                             addPin(punto, "ico-red");
                             if (_IndiceLap1 == (_Container.ListaEventi[ev].Giri[giro - 1].Dati.Count))
                             {
@@ -1122,7 +1119,7 @@ namespace IxreTra
                             Record r = _Container.ListaEventi[ev].Giri[giro - 1].Dati[_IndiceLap2];
                             _Container.aggiornaStatistiche(2, r, ev, giro);
                             System.Windows.Point punto = new System.Windows.Point(r.Longitudine, r.Latitudine);
-                            _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                            _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
                             addPin(punto, "ico-green");
                         }
                     }
@@ -1139,7 +1136,7 @@ namespace IxreTra
                             Record r = _Container.ListaEventi[ev].Giri[giro - 1].Dati[_IndiceLap3];
                             _Container.aggiornaStatistiche(3, r, ev, giro);
                             System.Windows.Point punto = new System.Windows.Point(r.Longitudine, r.Latitudine);
-                            _Container.addMarkerFromTrack(convertToAoDate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
+                            _Container.addMarkerFromTrack(convertToOADate(r.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time), item.canale);
                             addPin(punto, "ico-yellow");
                         }
                     }
@@ -1176,8 +1173,8 @@ namespace IxreTra
             setZoom();
         }
         //gestione puntini
-        // gestisco pointhit mobili spostandoli in base allo scorrere del grafico
-        public void addPinFromchart(double sec, Boolean stato = false, int lap = -1)
+        // gestisco i pin mobili spostandoli in base allo scorrere del grafico
+        public void addPinFromchart(double sec, Boolean tempoAssoluto = false, int lap = -1)
         {
             if (_LineGiro1.Visibility == Visibility.Visible)
             {
@@ -1186,15 +1183,14 @@ namespace IxreTra
                     if (item.canale == 1 && item.attivo)
                     {
                         int index = 0;
-                        Record r = new Record();
                         System.Windows.Point punto = new System.Windows.Point();
                         foreach (var dati in _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati)
                         {
-                            // When stato is true, sec is compared with the absolute record Time,
+                            // When tempoAssoluto is true, sec is compared with the absolute record Time,
                             // and only the lap equal to the lap argument is moved. Otherwise sec
                             // is measured from the lap's first sample and every active channel is
                             // moved.
-                            if (stato && ( item.lap ==  lap))
+                            if (tempoAssoluto && ( item.lap ==  lap))
                             {
                                 // The first sample at or after sec is taken, so the dot never runs
                                 // ahead of the chart cursor. If no sample reaches sec, the index
@@ -1202,22 +1198,20 @@ namespace IxreTra
                                 if (dati.Time >= sec)
                                 {
                                     _IndiceLap1 = index;
-                                    r = dati;
-                                    punto.X = r.Longitudine;
-                                    punto.Y = r.Latitudine;
+                                    punto.X = dati.Longitudine;
+                                    punto.Y = dati.Latitudine;
                                     addPin(punto, "ico-red");
                                     break;
                                 }
                                 index++;
                             }
-                            else if (!stato)
+                            else if (!tempoAssoluto)
                             {
                                 if ((dati.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time) >= sec)
                                 {
                                     _IndiceLap1 = index;
-                                    r = dati;
-                                    punto.X = r.Longitudine;
-                                    punto.Y = r.Latitudine;
+                                    punto.X = dati.Longitudine;
+                                    punto.Y = dati.Latitudine;
                                     addPin(punto, "ico-red");
                                     break;
                                 }
@@ -1234,31 +1228,28 @@ namespace IxreTra
                     if (item.canale == 2 && item.attivo)
                     {
                         int index = 0;
-                        Record r = new Record();
                         System.Windows.Point punto = new System.Windows.Point();
                         foreach (var dati in _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati)
                         {
-                            if (stato && ( item.lap == lap))
+                            if (tempoAssoluto && ( item.lap == lap))
                             {
                                 if (dati.Time >= sec)
                                 {
                                     _IndiceLap2 = index;
-                                    r = dati;
-                                    punto.X = r.Longitudine;
-                                    punto.Y = r.Latitudine;
+                                    punto.X = dati.Longitudine;
+                                    punto.Y = dati.Latitudine;
                                     addPin(punto, "ico-green");
                                     break;
                                 }
                                 index++;
                             }
-                            else if (!stato)
+                            else if (!tempoAssoluto)
                             {
                                 if ((dati.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time) >= sec)
                                 {
                                     _IndiceLap2 = index;
-                                    r = dati;
-                                    punto.X = r.Longitudine;
-                                    punto.Y = r.Latitudine;
+                                    punto.X = dati.Longitudine;
+                                    punto.Y = dati.Latitudine;
                                     addPin(punto, "ico-green");
                                     break;
                                 }
@@ -1276,31 +1267,28 @@ namespace IxreTra
                     if (item.canale == 3 && item.attivo)
                     {
                         int index = 0;
-                        Record r = new Record();
                         System.Windows.Point punto = new System.Windows.Point();
                         foreach (var dati in _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati)
                         {
-                            if (stato && ( item.lap == lap))
+                            if (tempoAssoluto && ( item.lap == lap))
                             {
                                 if (dati.Time >= sec)
                                 {
                                     _IndiceLap3 = index;
-                                    r = dati;
-                                    punto.X = r.Longitudine;
-                                    punto.Y = r.Latitudine;
+                                    punto.X = dati.Longitudine;
+                                    punto.Y = dati.Latitudine;
                                     addPin(punto, "ico-yellow");
                                     break;
                                 }
                                 index++;
                             }
-                            else if (!stato)
+                            else if (!tempoAssoluto)
                             {
                                 if ((dati.Time - _Container.ListaEventi[item.evento].Giri[item.lap - 1].Dati[0].Time) >= sec)
                                 {
                                     _IndiceLap3 = index;
-                                    r = dati;
-                                    punto.X = r.Longitudine;
-                                    punto.Y = r.Latitudine;
+                                    punto.X = dati.Longitudine;
+                                    punto.Y = dati.Latitudine;
                                     addPin(punto, "ico-yellow");
                                     break;
                                 }
