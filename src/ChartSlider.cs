@@ -88,8 +88,8 @@ namespace IxreTra
                 }
                 // Widens the box by half a thumb on each side, rounded up; for example, a thumb of
                 // 11 gives margins of -6.
-                double TWV = Math.Ceiling(0.5 * _tw);
-                _box.Margin = new Thickness(-TWV, 0, -TWV, 0);
+                double halfThumb = Math.Ceiling(0.5 * _tw);
+                _box.Margin = new Thickness(-halfThumb, 0, -halfThumb, 0);
             }
 
             Rectangle tr = GetTemplateChild("FocusVisual") as Rectangle;

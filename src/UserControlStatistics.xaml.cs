@@ -7,9 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Xml.Linq;
 using System.Reflection;
 using System.Windows.Resources;
 
@@ -80,11 +77,11 @@ namespace IxreTra
         }
 
         /// <summary>
-        /// Writes one record's channel values into a single column of the table: numGiro 1, 2 or 3
-        /// selects Lap1, Lap2 or Lap3. Any other numGiro leaves every row unchanged. evento and
+        /// Writes one record's channel values into a single column of the table: canale 1, 2 or 3
+        /// selects Lap1, Lap2 or Lap3. Any other canale leaves every row unchanged. evento and
         /// giro are used only by the Time row.
         /// </summary>
-        public void aggiornaStatistics(Int32 numGiro, Record value, Int32 evento, Int32 giro)
+        public void aggiornaStatistics(Int32 canale, Record value, Int32 evento, Int32 giro)
         {
             for (Int32 a = 0; a < listaDati.Count; a++)
             {
@@ -94,311 +91,311 @@ namespace IxreTra
                 switch (listaDati[a].nomeVariabile)
                 {
                     case "Speed GPS":
-                        // Each case checks numGiro against 1, 2 and 3 in turn; at most one of them
+                        // Each case checks canale against 1, 2 and 3 in turn; at most one of them
                         // matches, so exactly one column is written or none.
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.SpeedGps.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.SpeedGps.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.SpeedGps.ToString();
                         }                       
                         break;
                     case "Direction":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Dir.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Dir.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Dir.ToString();
                         }
                         break;
                     case "Gear":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Gear.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Gear.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Gear.ToString();
                         }
                         break;
                     case "Acc X":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.AxisX.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.AxisX.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.AxisX.ToString();
                         }
                         break;
                     case "Acc Y":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.AxisY.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.AxisY.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.AxisY.ToString();
                         }
                         break;
                     case "Acc Z":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.AxisZ.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.AxisZ.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.AxisZ.ToString();
                         }
                         break;
                     case "Battery":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Batt.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Batt.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Batt.ToString();
                         }
                         break;
                     case "Power":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Power.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Power.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Power.ToString();
                         }
                         break;
                     case "Rpm":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Rpm.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Rpm.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Rpm.ToString();
                         }
                         break;
                     case "Speed 1":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Speed1.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Speed1.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Speed1.ToString();
                         }
                         break;
                     case "Speed 2":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Speed2.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Speed2.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Speed2.ToString();
                         }
                         break;
                     case "H2O Temp":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Th20.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Th20.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Th20.ToString();
                         }
                         break;
                     case "Analog 1":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An1.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An1.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An1.ToString();
                         }
                         break;
                     case "Analog 2":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An2.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An2.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An2.ToString();
                         }
                         break;
                     case "Analog 3":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An3.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An3.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An3.ToString();
                         }
                         break;
                     case "Analog 4":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An4.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An4.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An4.ToString();
                         }
                         break;
                     case "Analog 5":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An5.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An5.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An5.ToString();
                         }
                         break;
                     case "Analog 6":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An6.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An6.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An6.ToString();
                         }
                         break;
                     case "Analog 7":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An7.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An7.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An7.ToString();
                         }
                         break;
                     case "Analog 8":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.An8.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.An8.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.An8.ToString();
                         }
                         break;
                     case "Latitude":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Latitudine.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Latitudine.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Latitudine.ToString();
                         }
                         break;
                     case "Longitude":
-                        if (numGiro == 1)
+                        if (canale == 1)
                         {
                             listaDati[a].Lap1 = value.Longitudine.ToString();
                         }
-                        if (numGiro == 2)
+                        if (canale == 2)
                         {
                             listaDati[a].Lap2 = value.Longitudine.ToString();
                         }
-                        if (numGiro == 3)
+                        if (canale == 3)
                         {
                             listaDati[a].Lap3 = value.Longitudine.ToString();
                         }
@@ -409,50 +406,47 @@ namespace IxreTra
                         // or Giri.
                         if (evento != -1 && giro != -1)
                         {
-                            if (numGiro == 1)
+                            if (canale == 1)
                             {
                                 // Elapsed time is measured from the first record of the selected
                                 // lap, so the row shows time into the lap rather than absolute log
                                 // time. giro is 1-based here (giro - 1 indexes Giri), and the
                                 // difference is rounded to hundredths before formatting.
-                                Double timmeDiff = Math.Round((((Record)value).Time - _container.ListaEventi[evento].Giri[giro - 1].Dati[0].Time), 2);
-                                TimeSpan pace = TimeSpan.FromSeconds(timmeDiff);
+                                Double timeDiff = Math.Round((value.Time - _container.ListaEventi[evento].Giri[giro - 1].Dati[0].Time), 2);
+                                TimeSpan pace = TimeSpan.FromSeconds(timeDiff);
                                 // Format is minutes'seconds"hundredths, for example 83.47 s gives
                                 // Minutes 1, Seconds 23, Milliseconds 470, shown as 01'23"47.
                                 // TimeSpan.Minutes is the 0 to 59 component, so any whole hours
                                 // are not part of the text.
-                                String str = String.Format("{0:D2}'{1:D2}\"{2:D2}", pace.Minutes, pace.Seconds, pace.Milliseconds / 10);
-                                listaDati[a].Lap1 = str;
+                                listaDati[a].Lap1 = String.Format("{0:D2}'{1:D2}\"{2:D2}", pace.Minutes, pace.Seconds, pace.Milliseconds / 10);
                             }
 
-                            if (numGiro == 2)
+                            if (canale == 2)
                             {
                                 // Same computation as for Lap1; only the target column differs.
-                                Double timmeDiff = Math.Round((((Record)value).Time - _container.ListaEventi[evento].Giri[giro - 1].Dati[0].Time), 2);
-                                TimeSpan pace = TimeSpan.FromSeconds(timmeDiff);
-                                String str = String.Format("{0:D2}'{1:D2}\"{2:D2}", pace.Minutes, pace.Seconds, pace.Milliseconds / 10);
-                                listaDati[a].Lap2 = str;
+                                Double timeDiff = Math.Round((value.Time - _container.ListaEventi[evento].Giri[giro - 1].Dati[0].Time), 2);
+                                TimeSpan pace = TimeSpan.FromSeconds(timeDiff);
+                                listaDati[a].Lap2 = String.Format("{0:D2}'{1:D2}\"{2:D2}", pace.Minutes, pace.Seconds, pace.Milliseconds / 10);
                             }
-                            if (numGiro == 3)
+                            if (canale == 3)
                             {
                                 // Same computation as for Lap1; only the target column differs.
-                                Double timmeDiff = Math.Round((((Record)value).Time - _container.ListaEventi[evento].Giri[giro - 1].Dati[0].Time), 2);
-                                TimeSpan pace = TimeSpan.FromSeconds(timmeDiff);
-                                String str = String.Format("{0:D2}'{1:D2}\"{2:D2}", pace.Minutes, pace.Seconds, pace.Milliseconds / 10);
-                                listaDati[a].Lap3 = str;
+                                Double timeDiff = Math.Round((value.Time - _container.ListaEventi[evento].Giri[giro - 1].Dati[0].Time), 2);
+                                TimeSpan pace = TimeSpan.FromSeconds(timeDiff);
+                                listaDati[a].Lap3 = String.Format("{0:D2}'{1:D2}\"{2:D2}", pace.Minutes, pace.Seconds, pace.Milliseconds / 10);
                             }
                         }
                         else
                         {
-                            if (numGiro == 1)
+                            if (canale == 1)
                             {
                                 listaDati[a].Lap1 = "0";
                             }
-                            if (numGiro == 2)
+                            if (canale == 2)
                             {
                                 listaDati[a].Lap2 = "0";
                             }
-                            if (numGiro == 3)
+                            if (canale == 3)
                             {
                                 listaDati[a].Lap3 = "0";
                             }
