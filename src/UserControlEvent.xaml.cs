@@ -59,15 +59,14 @@ namespace IxreTra
         public void setMainEvent(Evento e)
         {
             giriEvento.ItemsSource = e.Giri;
-            // Lingua 1 gives the Italian label. Any other value keeps the English one. The other
+            // LINGUA.ITALIANO gives the Italian label. Any other value keeps the English one. The other
             // labels come from ControlLanguage.
-            string someText = "Track Name";
-            if (_Container.Lingua == 1) someText = "Nome Pista";
-            string text =  someText +": " + _Container.ListaEventi[0].InfoEvento.Pista + "\n" +
+            string etichettaPista = "Track Name";
+            if (_Container.Lingua == (int)LINGUA.ITALIANO) etichettaPista = "Nome Pista";
+            tipEvento.Text = etichettaPista + ": " + _Container.ListaEventi[0].InfoEvento.Pista + "\n" +
                            _Container.ControlLanguage.Find("lblVeicolo") + ": " + _Container.ListaEventi[0].InfoEvento.Veicolo + "\n" +
                            _Container.ControlLanguage.Find("lblPilota") + ": " + _Container.ListaEventi[0].InfoEvento.Pilota + "\n" +
                            "Note: " + _Container.ListaEventi[0].Note;
-            tipEvento.Text = text;
             dateEvento.Text = (_Container.ListaEventi[0].InfoEvento.Data).ToString();
             // Checking this raises Checked, which already runs modificaReferences(0) through
             // selezionoReferences. The explicit call at the end also covers the case where the
@@ -379,25 +378,25 @@ namespace IxreTra
             switch (nomeGriglia)
             {
                 case "giriEvento":
-                    int result1 = GetDataGridItemCurrentRowIndex(item => e.GetPosition(item), giriEvento);
+                    int indiceGiro = GetDataGridItemCurrentLapIndex(item => e.GetPosition(item), giriEvento);
                     // -1 means the click did not land on a generated row, for example on the
                     // header or in empty space. Nothing changes then, but the grid is still
                     // refreshed.
-                    if (result1 != -1)
+                    if (indiceGiro != -1)
                     {
                         // The Select test lets a selected lap be removed even when the limit of 3
                         // is reached.
-                        if (_Container.GiriAttivi<3 || _Container.ListaEventi[0].Giri.ElementAt(result1).Select)
+                        if (_Container.GiriAttivi<3 || _Container.ListaEventi[0].Giri.ElementAt(indiceGiro).Select)
                         {
-                            if (!(_Container.ListaEventi[0].Giri.ElementAt(result1).Select))
+                            if (!(_Container.ListaEventi[0].Giri.ElementAt(indiceGiro).Select))
                             {
-                                _Container.ListaEventi[0].Giri.ElementAt(result1).Select = true;
-                                _Container.chiamataEventoAggiungi(result1 + 1, 0);
+                                _Container.ListaEventi[0].Giri.ElementAt(indiceGiro).Select = true;
+                                _Container.chiamataEventoAggiungi(indiceGiro + 1, 0);
                             }
                             else
                             {
-                                _Container.ListaEventi[0].Giri.ElementAt(result1).Select = false;
-                                _Container.chiamataEventoRimuovi(result1 + 1, 0);
+                                _Container.ListaEventi[0].Giri.ElementAt(indiceGiro).Select = false;
+                                _Container.chiamataEventoRimuovi(indiceGiro + 1, 0);
                             }
                         }
                         else
@@ -411,20 +410,20 @@ namespace IxreTra
                     break;
 
                 case "giriEvento1":
-                    int result2 = GetDataGridItemCurrentRowIndex(item => e.GetPosition(item), giriEvento1);
-                    if (result2 != -1)
+                    int indiceGiro1 = GetDataGridItemCurrentLapIndex(item => e.GetPosition(item), giriEvento1);
+                    if (indiceGiro1 != -1)
                     {
-                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[1].Giri.ElementAt(result2).Select)
+                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[1].Giri.ElementAt(indiceGiro1).Select)
                         {
-                            if ((_Container.ListaEventi[1].Giri.ElementAt(result2).Select))
+                            if ((_Container.ListaEventi[1].Giri.ElementAt(indiceGiro1).Select))
                             {
-                                _Container.ListaEventi[1].Giri.ElementAt(result2).Select = false;
-                                _Container.chiamataEventoRimuovi(result2 + 1, 1);
+                                _Container.ListaEventi[1].Giri.ElementAt(indiceGiro1).Select = false;
+                                _Container.chiamataEventoRimuovi(indiceGiro1 + 1, 1);
                             }
                             else
                             {
-                                _Container.ListaEventi[1].Giri.ElementAt(result2).Select = true;
-                                _Container.chiamataEventoAggiungi(result2 + 1, 1);
+                                _Container.ListaEventi[1].Giri.ElementAt(indiceGiro1).Select = true;
+                                _Container.chiamataEventoAggiungi(indiceGiro1 + 1, 1);
                             }
                         }
                         else
@@ -436,20 +435,20 @@ namespace IxreTra
                     break;
 
                 case "giriEvento2":
-                    int result3 = GetDataGridItemCurrentRowIndex(item => e.GetPosition(item), giriEvento2);
-                    if (result3 != -1)
+                    int indiceGiro2 = GetDataGridItemCurrentLapIndex(item => e.GetPosition(item), giriEvento2);
+                    if (indiceGiro2 != -1)
                     {
-                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[2].Giri.ElementAt(result3).Select)
+                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[2].Giri.ElementAt(indiceGiro2).Select)
                         {
-                            if ((_Container.ListaEventi[2].Giri.ElementAt(result3).Select))
+                            if ((_Container.ListaEventi[2].Giri.ElementAt(indiceGiro2).Select))
                             {
-                                _Container.ListaEventi[2].Giri.ElementAt(result3).Select = false;
-                                _Container.chiamataEventoRimuovi(result3 + 1, 2);
+                                _Container.ListaEventi[2].Giri.ElementAt(indiceGiro2).Select = false;
+                                _Container.chiamataEventoRimuovi(indiceGiro2 + 1, 2);
                             }
                             else
                             {
-                                _Container.ListaEventi[2].Giri.ElementAt(result3).Select = true;
-                                _Container.chiamataEventoAggiungi(result3 + 1, 2);
+                                _Container.ListaEventi[2].Giri.ElementAt(indiceGiro2).Select = true;
+                                _Container.chiamataEventoAggiungi(indiceGiro2 + 1, 2);
                             }
                         }
                         else
@@ -461,20 +460,20 @@ namespace IxreTra
                     break;
 
                 case "giriEvento3":
-                    int result4 = GetDataGridItemCurrentRowIndex(item => e.GetPosition(item), giriEvento3);
-                    if (result4 != -1)
+                    int indiceGiro3 = GetDataGridItemCurrentLapIndex(item => e.GetPosition(item), giriEvento3);
+                    if (indiceGiro3 != -1)
                     {
-                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[3].Giri.ElementAt(result4).Select)
+                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[3].Giri.ElementAt(indiceGiro3).Select)
                         {
-                            if ((_Container.ListaEventi[3].Giri.ElementAt(result4).Select))
+                            if ((_Container.ListaEventi[3].Giri.ElementAt(indiceGiro3).Select))
                             {
-                                _Container.ListaEventi[3].Giri.ElementAt(result4).Select = false;
-                                _Container.chiamataEventoRimuovi(result4 + 1, 3);
+                                _Container.ListaEventi[3].Giri.ElementAt(indiceGiro3).Select = false;
+                                _Container.chiamataEventoRimuovi(indiceGiro3 + 1, 3);
                             }
                             else
                             {
-                                _Container.ListaEventi[3].Giri.ElementAt(result4).Select = true;
-                                _Container.chiamataEventoAggiungi(result4 + 1, 3);
+                                _Container.ListaEventi[3].Giri.ElementAt(indiceGiro3).Select = true;
+                                _Container.chiamataEventoAggiungi(indiceGiro3 + 1, 3);
                             }
                         }
                         else
@@ -486,20 +485,20 @@ namespace IxreTra
                     break;
 
                 case "giriEvento4":
-                    int result5 = GetDataGridItemCurrentRowIndex(item => e.GetPosition(item), giriEvento4);
-                    if (result5 != -1)
+                    int indiceGiro4 = GetDataGridItemCurrentLapIndex(item => e.GetPosition(item), giriEvento4);
+                    if (indiceGiro4 != -1)
                     {
-                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[4].Giri.ElementAt(result5).Select)
+                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[4].Giri.ElementAt(indiceGiro4).Select)
                         {
-                            if ((_Container.ListaEventi[4].Giri.ElementAt(result5).Select))
+                            if ((_Container.ListaEventi[4].Giri.ElementAt(indiceGiro4).Select))
                             {
-                                _Container.ListaEventi[4].Giri.ElementAt(result5).Select = false;
-                                _Container.chiamataEventoRimuovi(result5 + 1, 4);
+                                _Container.ListaEventi[4].Giri.ElementAt(indiceGiro4).Select = false;
+                                _Container.chiamataEventoRimuovi(indiceGiro4 + 1, 4);
                             }
                             else
                             {
-                                _Container.ListaEventi[4].Giri.ElementAt(result5).Select = true;
-                                _Container.chiamataEventoAggiungi(result5 + 1, 4);
+                                _Container.ListaEventi[4].Giri.ElementAt(indiceGiro4).Select = true;
+                                _Container.chiamataEventoAggiungi(indiceGiro4 + 1, 4);
                             }
                         }
                         else
@@ -511,20 +510,20 @@ namespace IxreTra
                     break;
 
                 case "giriEvento5":
-                    int result6 = GetDataGridItemCurrentRowIndex(item => e.GetPosition(item), giriEvento5);
-                    if (result6 != -1)
+                    int indiceGiro5 = GetDataGridItemCurrentLapIndex(item => e.GetPosition(item), giriEvento5);
+                    if (indiceGiro5 != -1)
                     {
-                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[5].Giri.ElementAt(result6).Select)
+                        if (_Container.GiriAttivi < 3 || _Container.ListaEventi[5].Giri.ElementAt(indiceGiro5).Select)
                         {
-                            if ((_Container.ListaEventi[5].Giri.ElementAt(result6).Select))
+                            if ((_Container.ListaEventi[5].Giri.ElementAt(indiceGiro5).Select))
                             {
-                                _Container.ListaEventi[5].Giri.ElementAt(result6).Select = false;
-                                _Container.chiamataEventoRimuovi(result6 + 1, 5);
+                                _Container.ListaEventi[5].Giri.ElementAt(indiceGiro5).Select = false;
+                                _Container.chiamataEventoRimuovi(indiceGiro5 + 1, 5);
                             }
                             else
                             {
-                                _Container.ListaEventi[5].Giri.ElementAt(result6).Select = true;
-                                _Container.chiamataEventoAggiungi(result6 + 1, 5);
+                                _Container.ListaEventi[5].Giri.ElementAt(indiceGiro5).Select = true;
+                                _Container.chiamataEventoAggiungi(indiceGiro5 + 1, 5);
                             }
                         }
                         else
@@ -609,12 +608,10 @@ namespace IxreTra
                     GrigliaAppoggio.Children.Remove(grigliaEvento1);
                     grigliaEvento1.Visibility = Visibility.Visible;
                     
-                    string someText = "Track Name: ";
-                    string text = someText + _Container.ListaEventi[1].InfoEvento.Pista + "\n" +
+                    tipEvento1.Text = "Track Name: " + _Container.ListaEventi[1].InfoEvento.Pista + "\n" +
                                   "Vehicle Name: " + _Container.ListaEventi[1].InfoEvento.Veicolo + "\n" +
                                   "Driver Name: " + _Container.ListaEventi[1].InfoEvento.Pilota + "\n" +
                                   "Note: " + _Container.ListaEventi[1].Note;
-                    tipEvento1.Text = text;
                     dateEvento1.Text = (_Container.ListaEventi[1].InfoEvento.Data).ToString();
                     PannelloEventi.Children.Add(grigliaEvento1);
                     // memoryFree + 1 is the same session index as the literal used above. For slot
@@ -625,12 +622,10 @@ namespace IxreTra
                 case 1:
                     GrigliaAppoggio.Children.Remove(grigliaEvento2);
                     grigliaEvento2.Visibility = Visibility.Visible;
-                    string someText1 = "Track Name: ";
-                    string text1 = someText1 + _Container.ListaEventi[2].InfoEvento.Pista + "\n" +
+                    tipEvento2.Text = "Track Name: " + _Container.ListaEventi[2].InfoEvento.Pista + "\n" +
                                   "Vehicle Name: " + _Container.ListaEventi[2].InfoEvento.Veicolo + "\n" +
                                   "Driver Name: " + _Container.ListaEventi[2].InfoEvento.Pilota + "\n" +
                                   "Note: " + _Container.ListaEventi[2].Note;
-                    tipEvento2.Text = text1;
                     dateEvento2.Text = (_Container.ListaEventi[2].InfoEvento.Data).ToString();
                     PannelloEventi.Children.Add(grigliaEvento2);
                     this.giriEvento2.ItemsSource = _Container.ListaEventi[memoryFree+1].Giri;
@@ -638,12 +633,10 @@ namespace IxreTra
                 case 2:
                     GrigliaAppoggio.Children.Remove(grigliaEvento3);
                     grigliaEvento3.Visibility = Visibility.Visible;
-                    string someText2 = "Track Name: ";
-                    string text2 = someText2 + _Container.ListaEventi[3].InfoEvento.Pista + "\n" +
+                    tipEvento3.Text = "Track Name: " + _Container.ListaEventi[3].InfoEvento.Pista + "\n" +
                                   "Vehicle Name: " + _Container.ListaEventi[3].InfoEvento.Veicolo + "\n" +
                                   "Driver Name: " + _Container.ListaEventi[3].InfoEvento.Pilota + "\n" +
                                   "Note: " + _Container.ListaEventi[3].Note;
-                    tipEvento3.Text = text2;
                     dateEvento3.Text = (_Container.ListaEventi[3].InfoEvento.Data).ToString();
                     PannelloEventi.Children.Add(grigliaEvento3);
                     this.giriEvento3.ItemsSource = _Container.ListaEventi[memoryFree+1].Giri;
@@ -651,12 +644,10 @@ namespace IxreTra
                 case 3:
                     GrigliaAppoggio.Children.Remove(grigliaEvento4);
                     grigliaEvento4.Visibility = Visibility.Visible;
-                    string someText3 = "Track Name: ";
-                    string text3 = someText3 + _Container.ListaEventi[4].InfoEvento.Pista + "\n" +
+                    tipEvento4.Text = "Track Name: " + _Container.ListaEventi[4].InfoEvento.Pista + "\n" +
                                   "Vehicle Name: " + _Container.ListaEventi[4].InfoEvento.Veicolo + "\n" +
                                   "Driver Name: " + _Container.ListaEventi[4].InfoEvento.Pilota + "\n" +
                                   "Note: " + _Container.ListaEventi[4].Note;
-                    tipEvento4.Text = text3;
                     dateEvento4.Text = (_Container.ListaEventi[4].InfoEvento.Data).ToString();
                     PannelloEventi.Children.Add(grigliaEvento4);
                     this.giriEvento4.ItemsSource = _Container.ListaEventi[memoryFree+1].Giri;
@@ -664,12 +655,10 @@ namespace IxreTra
                 case 4:
                     GrigliaAppoggio.Children.Remove(grigliaEvento5);
                     grigliaEvento5.Visibility = Visibility.Visible;
-                    string someText4 = "Track Name: ";
-                    string text4 = someText4 + _Container.ListaEventi[5].InfoEvento.Pista + "\n" +
+                    tipEvento5.Text = "Track Name: " + _Container.ListaEventi[5].InfoEvento.Pista + "\n" +
                                   "Vehicle Name: " + _Container.ListaEventi[5].InfoEvento.Veicolo + "\n" +
                                   "Driver Name: " + _Container.ListaEventi[5].InfoEvento.Pilota + "\n" +
                                   "Note: " + _Container.ListaEventi[5].Note;
-                    tipEvento5.Text = text4;
                     dateEvento5.Text = (_Container.ListaEventi[5].InfoEvento.Data).ToString();
                     PannelloEventi.Children.Add(grigliaEvento5);
                     this.giriEvento5.ItemsSource = _Container.ListaEventi[memoryFree + 1].Giri;
@@ -937,7 +926,7 @@ namespace IxreTra
         /// a column still gives its own lap. It returns -1 if no row matches. Rows without a
         /// container, such as virtualized rows off screen, are skipped.
         /// </summary>
-        private int GetDataGridItemCurrentRowIndex(GetDragDropPosition pos, DataGrid data)
+        private int GetDataGridItemCurrentLapIndex(GetDragDropPosition pos, DataGrid data)
         {
             int curIndex = -1;
             for (int i = 0; i < data.Items.Count; i++)
