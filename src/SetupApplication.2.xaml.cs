@@ -63,7 +63,7 @@ namespace IxreTra
         /// </summary>
         private void SelectionChangedType(object sender, SelectionChangedEventArgs e)
         {
-            String unita = "";
+            String tipo = "";
             // While initComponent is false the whole handler is skipped. Selection changes made in
             // that state, such as loading saved values into the type combos, leave the unit lists
             // as they are instead of resetting each one to its first unit.
@@ -85,7 +85,7 @@ namespace IxreTra
                             // matches the uppercase case labels below exactly. A translated or
                             // differently cased label matches no case, so the unit list is left
                             // cleared but still enabled.
-                            unita = ((ComboBoxItem)this.cbType_A1.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A1.SelectedItem).Content.ToString();
                             // Clearing first keeps units from a previously chosen kind from piling
                             // up under the new one. A kind with no matching case therefore ends
                             // with an empty list.
@@ -96,7 +96,7 @@ namespace IxreTra
                             // The order of the units matters: index 0 becomes the default
                             // selection. For LENGTH, "km" is index 0 and "mi" is index 6, so
                             // reordering the list changes which unit a channel starts with.
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A1.Items.Add("°C");
@@ -180,10 +180,10 @@ namespace IxreTra
 
                             // The Content text must match the same case labels used for every
                             // other channel.
-                            unita = ((ComboBoxItem)this.cbType_A2.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A2.SelectedItem).Content.ToString();
                             cbUnit_A2.Items.Clear();
                             cbUnit_A2.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A2.Items.Add("°C");
@@ -246,10 +246,10 @@ namespace IxreTra
                         if (cbType_A3.SelectedIndex >= 0)
                         {
 
-                            unita = ((ComboBoxItem)this.cbType_A3.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A3.SelectedItem).Content.ToString();
                             cbUnit_A3.Items.Clear();
                             cbUnit_A3.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A3.Items.Add("°C");
@@ -312,10 +312,10 @@ namespace IxreTra
                         if (cbType_A4.SelectedIndex >= 0)
                         {
 
-                            unita = ((ComboBoxItem)this.cbType_A4.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A4.SelectedItem).Content.ToString();
                             cbUnit_A4.Items.Clear();
                             cbUnit_A4.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A4.Items.Add("°C");
@@ -378,10 +378,10 @@ namespace IxreTra
                         if (cbType_A5.SelectedIndex >= 0)
                         {
 
-                            unita = ((ComboBoxItem)this.cbType_A5.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A5.SelectedItem).Content.ToString();
                             cbUnit_A5.Items.Clear();
                             cbUnit_A5.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A5.Items.Add("°C");
@@ -444,10 +444,10 @@ namespace IxreTra
                         if (cbType_A6.SelectedIndex >= 0)
                         {
 
-                            unita = ((ComboBoxItem)this.cbType_A6.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A6.SelectedItem).Content.ToString();
                             cbUnit_A6.Items.Clear();
                             cbUnit_A6.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A6.Items.Add("°C");
@@ -510,10 +510,10 @@ namespace IxreTra
                         if (cbType_A7.SelectedIndex >= 0)
                         {
 
-                            unita = ((ComboBoxItem)this.cbType_A7.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A7.SelectedItem).Content.ToString();
                             cbUnit_A7.Items.Clear();
                             cbUnit_A7.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A7.Items.Add("°C");
@@ -576,10 +576,10 @@ namespace IxreTra
                         if (cbType_A8.SelectedIndex >= 0)
                         {
 
-                            unita = ((ComboBoxItem)this.cbType_A8.SelectedItem).Content.ToString();
+                            tipo = ((ComboBoxItem)this.cbType_A8.SelectedItem).Content.ToString();
                             cbUnit_A8.Items.Clear();
                             cbUnit_A8.IsEnabled = true;
-                            switch (unita)
+                            switch (tipo)
                             {
                                 case "TEMPERATURE":
                                     cbUnit_A8.Items.Add("°C");

@@ -39,12 +39,11 @@ namespace IxreTra
                 // The direct cast throws InvalidCastException if this handler is ever attached to
                 // a control that is not a ComboBox.
                 ComboBox c = (ComboBox)sender;
-                string nome = c.Name;
                 // Dispatch is on the control's Name string, not on the instance. A combo wired to
                 // this handler under any other name matches no case and changes nothing. Renaming
                 // one of the eight combos in XAML therefore silently stops its presets from
                 // applying.
-                switch (nome)
+                switch (c.Name)
                 {
                     case "cbSensor_A1":
                         // SelectedIndex is -1 when the selection is cleared. SelectedItem is then
@@ -123,7 +122,7 @@ namespace IxreTra
                                     // others except GENERAL and the two potentiometers use index
                                     // 0.
                                     cbType_A1.SelectedIndex = 5; // freq
-                                    cbUnit_A1.SelectedIndex = 2; // hz
+                                    cbUnit_A1.SelectedIndex = 2; // bpm
                                     // IsEnabled only stops the user from changing the type. The
                                     // index assigned just above still applies to the disabled
                                     // combo.
@@ -360,7 +359,7 @@ namespace IxreTra
                                     ckD_A2.IsChecked = true;
                                     ckU_A2.IsChecked = true;
                                     cbType_A2.SelectedIndex = 5; // freq
-                                    cbUnit_A2.SelectedIndex = 2; // hz
+                                    cbUnit_A2.SelectedIndex = 2; // bpm
                                     cbType_A2.IsEnabled = false;
                                     break;
                                 case ("TPS"):
@@ -556,7 +555,7 @@ namespace IxreTra
                                     ckD_A3.IsChecked = true;
                                     ckU_A3.IsChecked = true;
                                     cbType_A3.SelectedIndex = 5; // freq
-                                    cbUnit_A3.SelectedIndex = 2; // hz
+                                    cbUnit_A3.SelectedIndex = 2; // bpm
                                     cbType_A3.IsEnabled = false;
                                     break;
                                 case ("TPS"):
@@ -752,7 +751,7 @@ namespace IxreTra
                                     ckD_A4.IsChecked = true;
                                     ckU_A4.IsChecked = true;
                                     cbType_A4.SelectedIndex = 5; // freq
-                                    cbUnit_A4.SelectedIndex = 2; // hz
+                                    cbUnit_A4.SelectedIndex = 2; // bpm
                                     cbType_A4.IsEnabled = false;
                                     break;
                                 case ("TPS"):
@@ -948,7 +947,7 @@ namespace IxreTra
                                     ckD_A5.IsChecked = true;
                                     ckU_A5.IsChecked = true;
                                     cbType_A5.SelectedIndex = 5; // freq
-                                    cbUnit_A5.SelectedIndex = 2; // hz
+                                    cbUnit_A5.SelectedIndex = 2; // bpm
                                     cbType_A5.IsEnabled = false;
                                     break;
                                 case ("TPS"):
@@ -1145,7 +1144,7 @@ namespace IxreTra
                                     ckD_A6.IsChecked = true;
                                     ckU_A6.IsChecked = true;
                                     cbType_A6.SelectedIndex = 5; // freq
-                                    cbUnit_A6.SelectedIndex = 2; // hz
+                                    cbUnit_A6.SelectedIndex = 2; // bpm
                                     cbType_A6.IsEnabled = false;
                                     break;
                                 case ("TPS"):
@@ -1341,7 +1340,7 @@ namespace IxreTra
                                     ckD_A7.IsChecked = true;
                                     ckU_A7.IsChecked = true;
                                     cbType_A7.SelectedIndex = 5; // freq
-                                    cbUnit_A7.SelectedIndex = 2; // hz
+                                    cbUnit_A7.SelectedIndex = 2; // bpm
                                     cbType_A7.IsEnabled = false;
                                     break;
                                 case ("TPS"):
@@ -1536,7 +1535,7 @@ namespace IxreTra
                                     ckD_A8.IsChecked = true;
                                     ckU_A8.IsChecked = true;
                                     cbType_A8.SelectedIndex = 5; // freq
-                                    cbUnit_A8.SelectedIndex = 2; // hz
+                                    cbUnit_A8.SelectedIndex = 2; // bpm
                                     cbType_A8.IsEnabled = false;
                                     break;
                                 case ("TPS"):

@@ -11,39 +11,39 @@ namespace IxreTra
     /// </summary>
     public partial class SetupApplication : Window
     {
-        private void export(bool stato)
+        private void export(bool chiediCartella)
         {
             //Check correct values
             try
             {
                 // The values are read inside the try so that an input which throws goes to the
                 // generic data-error message instead of escaping from the export.
-                double A1 = txtXMIN_A1.Value, A2 = txtXMIN_A2.Value, A3 = txtXMIN_A3.Value, A4 = txtXMIN_A4.Value,
-                       A5 = txtXMIN_A5.Value, A6 = txtXMIN_A6.Value, A7 = txtXMIN_A7.Value, A8 = txtXMIN_A8.Value,
+                double XMIN_A1 = txtXMIN_A1.Value, XMIN_A2 = txtXMIN_A2.Value, XMIN_A3 = txtXMIN_A3.Value, XMIN_A4 = txtXMIN_A4.Value,
+                       XMIN_A5 = txtXMIN_A5.Value, XMIN_A6 = txtXMIN_A6.Value, XMIN_A7 = txtXMIN_A7.Value, XMIN_A8 = txtXMIN_A8.Value,
 
-                       B1 = txtXMAX_A1.Value, B2 = txtXMAX_A2.Value, B3 = txtXMAX_A3.Value, B4 = txtXMAX_A4.Value,
-                       B5 = txtXMAX_A5.Value, B6 = txtXMAX_A6.Value, B7 = txtXMAX_A7.Value, B8 = txtXMAX_A8.Value,
+                       XMAX_A1 = txtXMAX_A1.Value, XMAX_A2 = txtXMAX_A2.Value, XMAX_A3 = txtXMAX_A3.Value, XMAX_A4 = txtXMAX_A4.Value,
+                       XMAX_A5 = txtXMAX_A5.Value, XMAX_A6 = txtXMAX_A6.Value, XMAX_A7 = txtXMAX_A7.Value, XMAX_A8 = txtXMAX_A8.Value,
 
-                       C1 = txtYMIN_A1.Value, C2 = txtYMIN_A2.Value, C3 = txtYMIN_A3.Value, C4 = txtYMIN_A4.Value,
-                       C5 = txtYMIN_A5.Value, C6 = txtYMIN_A6.Value, C7 = txtYMIN_A7.Value, C8 = txtYMIN_A8.Value,
+                       YMIN_A1 = txtYMIN_A1.Value, YMIN_A2 = txtYMIN_A2.Value, YMIN_A3 = txtYMIN_A3.Value, YMIN_A4 = txtYMIN_A4.Value,
+                       YMIN_A5 = txtYMIN_A5.Value, YMIN_A6 = txtYMIN_A6.Value, YMIN_A7 = txtYMIN_A7.Value, YMIN_A8 = txtYMIN_A8.Value,
 
-                       D1 = txtYMAX_A1.Value, D2 = txtYMAX_A2.Value, D3 = txtYMAX_A3.Value, D4 = txtYMAX_A4.Value,
-                       D5 = txtYMAX_A5.Value, D6 = txtYMAX_A6.Value, D7 = txtYMAX_A7.Value, D8 = txtYMAX_A8.Value,
+                       YMAX_A1 = txtYMAX_A1.Value, YMAX_A2 = txtYMAX_A2.Value, YMAX_A3 = txtYMAX_A3.Value, YMAX_A4 = txtYMAX_A4.Value,
+                       YMAX_A5 = txtYMAX_A5.Value, YMAX_A6 = txtYMAX_A6.Value, YMAX_A7 = txtYMAX_A7.Value, YMAX_A8 = txtYMAX_A8.Value,
 
-                       E1 = txtCMIN_A1.Value, E2 = txtCMIN_A2.Value, E3 = txtCMIN_A3.Value, E4 = txtCMIN_A4.Value,
-                       E5 = txtCMIN_A5.Value, E6 = txtCMIN_A6.Value, E7 = txtCMIN_A7.Value, E8 = txtCMIN_A8.Value,
-                       S1 = txtCMIN_S1.Value, S2 = txtCMIN_S2.Value, RPM = txtCMIN_RPM.Value, SP = txtCMIN_GPSSP.Value,
-                       X = txtCMIN_ACCX.Value, Y = txtCMIN_ACCY.Value, Z = txtCMIN_ACCZ.Value,
+                       CMIN_A1 = txtCMIN_A1.Value, CMIN_A2 = txtCMIN_A2.Value, CMIN_A3 = txtCMIN_A3.Value, CMIN_A4 = txtCMIN_A4.Value,
+                       CMIN_A5 = txtCMIN_A5.Value, CMIN_A6 = txtCMIN_A6.Value, CMIN_A7 = txtCMIN_A7.Value, CMIN_A8 = txtCMIN_A8.Value,
+                       CMIN_S1 = txtCMIN_S1.Value, CMIN_S2 = txtCMIN_S2.Value, CMIN_RPM = txtCMIN_RPM.Value, CMIN_GPSSP = txtCMIN_GPSSP.Value,
+                       CMIN_ACCX = txtCMIN_ACCX.Value, CMIN_ACCY = txtCMIN_ACCY.Value, CMIN_ACCZ = txtCMIN_ACCZ.Value,
 
-                       T1 = txtCMAX_A1.Value, T2 = txtCMAX_A2.Value, T3 = txtCMAX_A3.Value, T4 = txtCMAX_A4.Value,
-                       T5 = txtCMAX_A5.Value, T6 = txtCMAX_A6.Value, T7 = txtCMAX_A7.Value, T8 = txtCMAX_A8.Value,
-                       s1 = txtCMAX_S1.Value, s2 = txtCMAX_S2.Value, rpm = txtCMAX_RPM.Value, sp = txtCMAX_GPSSP.Value,
-                       x = txtCMAX_ACCX.Value, y = txtCMAX_ACCY.Value, z = txtCMAX_ACCZ.Value;
+                       CMAX_A1 = txtCMAX_A1.Value, CMAX_A2 = txtCMAX_A2.Value, CMAX_A3 = txtCMAX_A3.Value, CMAX_A4 = txtCMAX_A4.Value,
+                       CMAX_A5 = txtCMAX_A5.Value, CMAX_A6 = txtCMAX_A6.Value, CMAX_A7 = txtCMAX_A7.Value, CMAX_A8 = txtCMAX_A8.Value,
+                       CMAX_S1 = txtCMAX_S1.Value, CMAX_S2 = txtCMAX_S2.Value, CMAX_RPM = txtCMAX_RPM.Value, CMAX_GPSSP = txtCMAX_GPSSP.Value,
+                       CMAX_ACCX = txtCMAX_ACCX.Value, CMAX_ACCY = txtCMAX_ACCY.Value, CMAX_ACCZ = txtCMAX_ACCZ.Value;
 
                 // Only the X range is ordered. The Y and C values are read so that a bad entry
                 // reaches the catch below, but they are not compared here. An inverted range stops
                 // the export before any file is opened.
-                if (A1 > B1 || A2 > B2 || A3 > B3 || A4 > B4 || A5 > B5 || A6 > B6 || A7 > B7 || A8 > B8)
+                if (XMIN_A1 > XMAX_A1 || XMIN_A2 > XMAX_A2 || XMIN_A3 > XMAX_A3 || XMIN_A4 > XMAX_A4 || XMIN_A5 > XMAX_A5 || XMIN_A6 > XMAX_A6 || XMIN_A7 > XMAX_A7 || XMIN_A8 > XMAX_A8)
                 {
                     System.Windows.MessageBox.Show(_ControlLanguage.Find("errXA"), _ControlLanguage.Find("warning"), MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
@@ -64,7 +64,7 @@ namespace IxreTra
             StringWriter sw = new StringWriter();
             // true asks for a folder and writes CONFIG.CFG there. false overwrites the file at
             // _nomeFile.
-            if (stato == true)
+            if (chiediCartella == true)
             {
                 FolderBrowserDialog fld = new FolderBrowserDialog();
                 DialogResult result = fld.ShowDialog();
@@ -75,7 +75,7 @@ namespace IxreTra
                 {
                     // The file is created, or opened as it is, so a place that cannot be written
                     // is reported before anything is built.
-                    file = new FileStream(@fld.SelectedPath + "\\CONFIG.CFG", FileMode.OpenOrCreate, FileAccess.Write);
+                    file = new FileStream(fld.SelectedPath + "\\CONFIG.CFG", FileMode.OpenOrCreate, FileAccess.Write);
                 }
                 catch
                 {
@@ -87,7 +87,7 @@ namespace IxreTra
             {
                 try
                 {
-                    file = new FileStream(@_nomeFile, FileMode.OpenOrCreate, FileAccess.Write);
+                    file = new FileStream(_nomeFile, FileMode.OpenOrCreate, FileAccess.Write);
                 }
                 catch
                 {
@@ -265,16 +265,16 @@ namespace IxreTra
         /// <summary>
         /// Convert double value to string data: +99.99 
         /// </summary>
-        private string convertData(double p)
+        private string convertData(double valore)
         {
             string segno = "";
-            string strAppo = "";
+            string zeri = "";
             int count = 0;
 
-            if (p < 0)
+            if (valore < 0)
             {
                 segno = "-";
-                p = Math.Abs(p);
+                valore = Math.Abs(valore);
             }
             else
                 segno = "+";
@@ -282,16 +282,16 @@ namespace IxreTra
             // The length is taken from the default culture-dependent ToString, so the decimal
             // separator counts as one of the five characters and the padding depends on how many
             // digits the value prints.
-            count = p.ToString().Length;
+            count = valore.ToString().Length;
 
-            string strResult = p.ToString();
+            string strResult = valore.ToString();
 
             for (int i = 0; i < (5 - count); i++)
             {
-                strAppo += "0";
+                zeri += "0";
             }
 
-            strResult = segno + strAppo + strResult;
+            strResult = segno + zeri + strResult;
 
             // The current culture may print a comma as the decimal separator. Replacing it keeps a
             // dot in the file whatever the Windows locale is.
@@ -301,16 +301,16 @@ namespace IxreTra
         /// <summary>
         /// Invoca la funzione per ottenere il codice numerico dell'unità di misura
         /// </summary>
-        /// <param name="p1">tipo unità</param>
-        /// <param name="p2">unità</param>
-        private int getUnitInt(short p1, char p2)
+        /// <param name="tipo">tipo unità</param>
+        /// <param name="unita">unità</param>
+        private int getUnitInt(short tipo, char unita)
         {
             // The letters are case-sensitive: 'k' and 'K', or 's' and 'S', map to different types
             // or indices.
-            switch (p1)
+            switch (tipo)
             {
                 case 0://temperatura
-                    switch (p2)
+                    switch (unita)
                     {
                         case 'C':
                             return 0;
@@ -320,7 +320,7 @@ namespace IxreTra
                     break;
 
                 case 1://pressione
-                    switch (p2)
+                    switch (unita)
                     {
                         case 'B':
                             return 0;
@@ -329,8 +329,8 @@ namespace IxreTra
                     }
                     break;
 
-                case 2://velocità
-                    switch (p2)
+                case 2://lunghezza
+                    switch (unita)
                     {
                         case 'k':
                             return 0;
@@ -349,8 +349,8 @@ namespace IxreTra
                     }
                     break;
 
-                case 3://spazio
-                    switch (p2)
+                case 3://percentuale
+                    switch (unita)
                     {
                         case 'p':
                             return 0;
@@ -358,7 +358,7 @@ namespace IxreTra
                     break;
 
                 case 4:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 'K':
                             return 0;
@@ -368,7 +368,7 @@ namespace IxreTra
                     break;
 
                 case 5:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 'h':
                             return 0;
@@ -382,7 +382,7 @@ namespace IxreTra
                     break;
 
                 case 6:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 'l':
                             return 0;
@@ -392,7 +392,7 @@ namespace IxreTra
                     break;
 
                 case 7:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 'G':
                             return 0;
@@ -411,12 +411,12 @@ namespace IxreTra
         /// <summary>
         /// Invoca la funzione per ottenere il carattere rappresentativo dell'unità di misura
         /// </summary>
-        private string getUnitChar(int p1, int p2)
+        private string getUnitChar(int tipo, int unita)
         {
-            switch (p1)
+            switch (tipo)
             {
                 case 0://temperatura
-                    switch (p2)
+                    switch (unita)
                     {
                         case 0:
                             return "C";
@@ -426,7 +426,7 @@ namespace IxreTra
                     break;
 
                 case 1://pressione
-                    switch (p2)
+                    switch (unita)
                     {
                         case 0:
                             return "B";
@@ -435,8 +435,8 @@ namespace IxreTra
                     }
                     break;
 
-                case 2://velocità
-                    switch (p2)
+                case 2://lunghezza
+                    switch (unita)
                     {
                         case 0:
                             return "k";
@@ -455,8 +455,8 @@ namespace IxreTra
                     }
                     break;
 
-                case 3://spazio
-                    switch (p2)
+                case 3://percentuale
+                    switch (unita)
                     {
                         case 0:
                             return "p";
@@ -464,7 +464,7 @@ namespace IxreTra
                     break;
 
                 case 4:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 0:
                             return "K";
@@ -474,7 +474,7 @@ namespace IxreTra
                     break;
 
                 case 5:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 0:
                             return "h";
@@ -488,7 +488,7 @@ namespace IxreTra
                     break;
 
                 case 6:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 0:
                             return "l";
@@ -498,7 +498,7 @@ namespace IxreTra
                     break;
 
                 case 7:
-                    switch (p2)
+                    switch (unita)
                     {
                         case 0:
                             return "G";
@@ -508,8 +508,8 @@ namespace IxreTra
                     break;
                 // The unit "0" appears only here. getUnitInt has no case 8, so this code has no
                 // reverse mapping.
-                case 8: // accelerazione LAP_GPS
-                    switch (p2)
+                case 8: // generale
+                    switch (unita)
                     {
                         case 0:
                             return "0";

@@ -131,21 +131,19 @@ namespace IxreTra
       var txtReader = filePath.OpenText();
       // A second Save in the same window reads the file again from scratch.
       recsOrig.Clear();
-      string readFile;
       while (!txtReader.EndOfStream)
       {
-        readFile = txtReader.ReadLine();
         // The position in recsOrig matters, because the switch below uses the index as the line
         // number.
-        recsOrig.Add(readFile);
+        recsOrig.Add(txtReader.ReadLine());
       }
       txtReader.Close();
 
       //Setup file
       var writer = new System.IO.StringWriter();
       //aggiornamento con scrittura
-      string line, chk1, chk2;
-      int _offset;
+      string line, ckU_R, ckD_R;
+      int fuso;
       // Each index of recsOrig is one line of the session file, and the switch maps a fixed layout
       // onto it: 0 version, 1 header, 2 to 9 channels A1 to A8, 10 and 11 SP1 and SP2, 12 RPM, 13
       // to 15 the accelerometer axes, 16 GPS speed, 17 TEMP, 18 to 21 copied sections, 22 the
@@ -168,11 +166,10 @@ namespace IxreTra
               // The time zone is written as a signed three-digit field. For example, -5 becomes
               // "-005" and 5 becomes "+005", since the "000" format adds the minus sign but never
               // a plus.
-              _offset = recs.ElementAt(0).timeZoneRecord;
-              if (_offset < 0)
+              fuso = recs.ElementAt(0).timeZoneRecord;
+              if (fuso < 0)
               {
-                _offset = recs.ElementAt(0).timeZoneRecord;
-                tz = _offset.ToString("000");
+                tz = fuso.ToString("000");
               }
               else
               {
@@ -181,21 +178,21 @@ namespace IxreTra
 
               // dataRecord must hold at least 17 characters. Characters 0 to 7 become DATE and
               // characters 9 to 16 become TIME; the character at 8 is skipped.
-              string N = recs.ElementAt(0).dataRecord.Substring(0, 8);
-              string H = recs.ElementAt(0).dataRecord.Substring(9, 8);
+              string data = recs.ElementAt(0).dataRecord.Substring(0, 8);
+              string ora = recs.ElementAt(0).dataRecord.Substring(9, 8);
               // The header is rebuilt from the window's driver and vehicle names plus the first
               // record's date, time, zone and track. Whatever else the original line 1 held is not
               // kept.
-              string D = "*NAME=" + txtDriverName.Text + " VEHICLE=" + txtVehicleName.Text + " DATE=" + N + " TIME=" + H + " FS=" + tz
+              string intestazione = "*NAME=" + txtDriverName.Text + " VEHICLE=" + txtVehicleName.Text + " DATE=" + data + " TIME=" + ora + " FS=" + tz
                 + " TRACK=" + recs.ElementAt(0).TrackName;
-              writer.WriteLine(D);
+              writer.WriteLine(intestazione);
               break;
             }
           case 2:
             {
               //A1
-              chk1 = ckU_A1.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A1.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A1.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A1.IsChecked == true ? "1" : "0";
               // The fields are joined with "/" in a fixed order, and the D flag is written before
               // the U flag. XMIN and XMAX go through Convert.ToInt16, which rounds to the nearest
               // integer (half to even), and are then padded to four digits. For example, 25.6
@@ -207,7 +204,7 @@ namespace IxreTra
                 cbFilter_A1.SelectedIndex + "/" + txtName_A1.Text.ToUpper() + "/" +
                 cbSensor_A1.SelectedIndex + "/" +
                 getUnitChar(cbType_A1.SelectedIndex, cbUnit_A1.SelectedIndex) +
-                "/" + convertData(txtCMIN_A1.Value) + "/" + convertData(txtCMAX_A1.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A1.Value) + "/" + convertData(txtCMAX_A1.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -215,15 +212,15 @@ namespace IxreTra
           case 3:
             {
               //A2
-              chk1 = ckU_A2.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A2.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A2.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A2.IsChecked == true ? "1" : "0";
               line = "*A2=" +
                 Convert.ToInt16(txtXMIN_A2.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A2.Value).ToString("D4") + "/" + convertData(txtYMIN_A2.Value) + "/" +
                 convertData(txtYMAX_A2.Value) + "/" +
                 cbFilter_A2.SelectedIndex + "/" + txtName_A2.Text.ToUpper() + "/" +
                 cbSensor_A2.SelectedIndex + "/" +
                 getUnitChar(cbType_A2.SelectedIndex, cbUnit_A2.SelectedIndex) +
-                "/" + convertData(txtCMIN_A2.Value) + "/" + convertData(txtCMAX_A2.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A2.Value) + "/" + convertData(txtCMAX_A2.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -231,15 +228,15 @@ namespace IxreTra
           case 4:
             {
               //A3
-              chk1 = ckU_A3.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A3.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A3.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A3.IsChecked == true ? "1" : "0";
               line = "*A3=" +
                 Convert.ToInt16(txtXMIN_A3.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A3.Value).ToString("D4") + "/" + convertData(txtYMIN_A3.Value) + "/" +
                 convertData(txtYMAX_A3.Value) + "/" +
                 cbFilter_A3.SelectedIndex + "/" + txtName_A3.Text.ToUpper() + "/" +
                 cbSensor_A3.SelectedIndex + "/" +
                 getUnitChar(cbType_A3.SelectedIndex, cbUnit_A3.SelectedIndex) +
-                "/" + convertData(txtCMIN_A3.Value) + "/" + convertData(txtCMAX_A3.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A3.Value) + "/" + convertData(txtCMAX_A3.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -247,15 +244,15 @@ namespace IxreTra
           case 5:
             {
               //A4
-              chk1 = ckU_A4.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A4.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A4.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A4.IsChecked == true ? "1" : "0";
               line = "*A4=" +
                 Convert.ToInt16(txtXMIN_A4.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A4.Value).ToString("D4") + "/" + convertData(txtYMIN_A4.Value) + "/" +
                 convertData(txtYMAX_A4.Value) + "/" +
                 cbFilter_A4.SelectedIndex + "/" + txtName_A4.Text.ToUpper() + "/" +
                 cbSensor_A4.SelectedIndex + "/" +
                 getUnitChar(cbType_A4.SelectedIndex, cbUnit_A4.SelectedIndex) +
-                "/" + convertData(txtCMIN_A4.Value) + "/" + convertData(txtCMAX_A4.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A4.Value) + "/" + convertData(txtCMAX_A4.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -263,15 +260,15 @@ namespace IxreTra
           case 6:
             {
               //A5
-              chk1 = ckU_A5.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A5.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A5.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A5.IsChecked == true ? "1" : "0";
               line = "*A5=" +
                 Convert.ToInt16(txtXMIN_A5.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A5.Value).ToString("D4") + "/" + convertData(txtYMIN_A5.Value) + "/" +
                 convertData(txtYMAX_A5.Value) + "/" +
                 cbFilter_A5.SelectedIndex + "/" + txtName_A5.Text.ToUpper() + "/" +
                 cbSensor_A5.SelectedIndex + "/" +
                 getUnitChar(cbType_A5.SelectedIndex, cbUnit_A5.SelectedIndex) +
-                "/" + convertData(txtCMIN_A5.Value) + "/" + convertData(txtCMAX_A5.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A5.Value) + "/" + convertData(txtCMAX_A5.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -279,15 +276,15 @@ namespace IxreTra
           case 7:
             {
               //A6
-              chk1 = ckU_A6.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A6.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A6.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A6.IsChecked == true ? "1" : "0";
               line = "*A6=" +
                 Convert.ToInt16(txtXMIN_A6.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A6.Value).ToString("D4") + "/" + convertData(txtYMIN_A6.Value) + "/" +
                 convertData(txtYMAX_A6.Value) + "/" +
                 cbFilter_A6.SelectedIndex + "/" + txtName_A6.Text.ToUpper() + "/" +
                 cbSensor_A6.SelectedIndex + "/" +
                 getUnitChar(cbType_A6.SelectedIndex, cbUnit_A6.SelectedIndex) +
-                "/" + convertData(txtCMIN_A6.Value) + "/" + convertData(txtCMAX_A6.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A6.Value) + "/" + convertData(txtCMAX_A6.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -295,15 +292,15 @@ namespace IxreTra
           case 8:
             {
               //A7
-              chk1 = ckU_A7.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A7.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A7.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A7.IsChecked == true ? "1" : "0";
               line = "*A7=" +
                 Convert.ToInt16(txtXMIN_A7.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A7.Value).ToString("D4") + "/" + convertData(txtYMIN_A7.Value) + "/" +
                 convertData(txtYMAX_A7.Value) + "/" +
                 cbFilter_A7.SelectedIndex + "/" + txtName_A7.Text.ToUpper() + "/" +
                 cbSensor_A7.SelectedIndex + "/" +
                 getUnitChar(cbType_A7.SelectedIndex, cbUnit_A7.SelectedIndex) +
-                "/" + convertData(txtCMIN_A7.Value) + "/" + convertData(txtCMAX_A7.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A7.Value) + "/" + convertData(txtCMAX_A7.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -311,15 +308,15 @@ namespace IxreTra
           case 9:
             {
               //A8
-              chk1 = ckU_A8.IsChecked == true ? "1" : "0";
-              chk2 = ckD_A8.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_A8.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_A8.IsChecked == true ? "1" : "0";
               line = "*A8=" +
                 Convert.ToInt16(txtXMIN_A8.Value).ToString("D4") + "/" + Convert.ToInt16(txtXMAX_A8.Value).ToString("D4") + "/" + convertData(txtYMIN_A8.Value) + "/" +
                 convertData(txtYMAX_A8.Value) + "/" +
                 cbFilter_A8.SelectedIndex + "/" + txtName_A8.Text.ToUpper() + "/" +
                 cbSensor_A8.SelectedIndex + "/" +
                 getUnitChar(cbType_A8.SelectedIndex, cbUnit_A8.SelectedIndex) +
-                "/" + convertData(txtCMIN_A8.Value) + "/" + convertData(txtCMAX_A8.Value) + "/" + chk2 + "/" + chk1;
+                "/" + convertData(txtCMIN_A8.Value) + "/" + convertData(txtCMAX_A8.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -327,14 +324,14 @@ namespace IxreTra
           case 10:
             {
               //SP1
-              chk1 = ckU_S1.IsChecked == true ? "1" : "0";
-              chk2 = ckD_S1.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_S1.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_S1.IsChecked == true ? "1" : "0";
               // For the speed channels XMIN is padded to four digits and XMAX to two. The name is
               // written as typed, not upper-cased, and unit type 4 is fixed.
               line = "*SP1=" +
                 Convert.ToInt16(txtXMIN_S1.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_S1.Value).ToString("00") + "/" +
                 cbFilter_S1.SelectedIndex + "/" + txtName_S1.Text + "/" + getUnitChar(4, cbUnit_S1.SelectedIndex)
-                + "/" + convertData(txtCMIN_S1.Value) + "/" + convertData(txtCMAX_S1.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_S1.Value) + "/" + convertData(txtCMAX_S1.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -342,12 +339,12 @@ namespace IxreTra
           case 11:
             {
               //SP2
-              chk1 = ckU_S2.IsChecked == true ? "1" : "0";
-              chk2 = ckD_S2.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_S2.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_S2.IsChecked == true ? "1" : "0";
               line = "*SP2=" +
                 Convert.ToInt16(txtXMIN_S2.Value).ToString("0000") + "/" + Convert.ToInt16(txtXMAX_S2.Value).ToString("00") + "/" +
                 cbFilter_S2.SelectedIndex + "/" + txtName_S2.Text + "/" + getUnitChar(4, cbUnit_S2.SelectedIndex)
-                + "/" + convertData(txtCMIN_S2.Value) + "/" + convertData(txtCMAX_S2.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_S2.Value) + "/" + convertData(txtCMAX_S2.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -355,13 +352,13 @@ namespace IxreTra
           case 12:
             {
               //RPM
-              chk1 = ckU_RPM.IsChecked == true ? "1" : "0";
-              chk2 = ckD_RPM.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_RPM.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_RPM.IsChecked == true ? "1" : "0";
               // "*RPM=" is five characters long, so this keeps the three characters that follow
               // "=" in the original line 12. That line must be at least eight characters long.
               line = "*RPM=" +
               recsOrig.ElementAt(12).Substring(5, 3) + "/" + cbFilter_RPM.SelectedIndex + "/" + getUnitChar(5, cbUnit_RPM.SelectedIndex)
-                + "/" + convertData(txtCMIN_RPM.Value) + "/" + convertData(txtCMAX_RPM.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_RPM.Value) + "/" + convertData(txtCMAX_RPM.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -369,15 +366,15 @@ namespace IxreTra
           case 13:
             {
               //ACCX
-              chk1 = ckU_ACCX.IsChecked == true ? "1" : "0";
-              chk2 = ckD_ACCX.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_ACCX.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_ACCX.IsChecked == true ? "1" : "0";
               // "*AX=" is four characters long, so this keeps the five characters after "=" from
               // the original line 13. That line must be at least nine characters long. AY and AZ
               // below work the same way on lines 14 and 15.
               line = "*AX=" +
               recsOrig.ElementAt(13).Substring(4, 5) + "/" +
                cbFilter_ACCX.SelectedIndex + "/" + getUnitChar(7, cbUnit_ACCX.SelectedIndex)
-                + "/" + convertData(txtCMIN_ACCX.Value) + "/" + convertData(txtCMAX_ACCX.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_ACCX.Value) + "/" + convertData(txtCMAX_ACCX.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -385,12 +382,12 @@ namespace IxreTra
           case 14:
             {
               //ACCY
-              chk1 = ckU_ACCY.IsChecked == true ? "1" : "0";
-              chk2 = ckD_ACCY.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_ACCY.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_ACCY.IsChecked == true ? "1" : "0";
               line = "*AY=" +
               recsOrig.ElementAt(14).Substring(4, 5) + "/" +
                cbFilter_ACCY.SelectedIndex + "/" + getUnitChar(7, cbUnit_ACCY.SelectedIndex)
-                + "/" + convertData(txtCMIN_ACCY.Value) + "/" + convertData(txtCMAX_ACCY.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_ACCY.Value) + "/" + convertData(txtCMAX_ACCY.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -398,12 +395,12 @@ namespace IxreTra
           case 15:
             {
               //ACCZ
-              chk1 = ckU_ACCZ.IsChecked == true ? "1" : "0";
-              chk2 = ckD_ACCZ.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_ACCZ.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_ACCZ.IsChecked == true ? "1" : "0";
               line = "*AZ=" +
               recsOrig.ElementAt(15).Substring(4, 5) + "/" +
                cbFilter_ACCZ.SelectedIndex + "/" + getUnitChar(7, cbUnit_ACCZ.SelectedIndex)
-                + "/" + convertData(txtCMIN_ACCZ.Value) + "/" + convertData(txtCMAX_ACCZ.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_ACCZ.Value) + "/" + convertData(txtCMAX_ACCZ.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -411,13 +408,13 @@ namespace IxreTra
           case 16:
             {
               //GPSSP
-              chk1 = ckU_GPSSP.IsChecked == true ? "1" : "0";
-              chk2 = ckD_GPSSP.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_GPSSP.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_GPSSP.IsChecked == true ? "1" : "0";
               // The GPS speed line has no range field copied from the original; it starts directly
               // with the filter index. Its unit type is 4, the same as the speed sensors.
               line = "*SP GPS=" +
                cbFilter_GPSSP.SelectedIndex + "/" + getUnitChar(4, cbUnit_GPSSP.SelectedIndex)
-                + "/" + convertData(txtCMIN_GPSSP.Value) + "/" + convertData(txtCMAX_GPSSP.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_GPSSP.Value) + "/" + convertData(txtCMAX_GPSSP.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
@@ -425,12 +422,12 @@ namespace IxreTra
           case 17:
             {
               //TEMP
-              chk1 = ckU_TEMP.IsChecked == true ? "1" : "0";
-              chk2 = ckD_TEMP.IsChecked == true ? "1" : "0";
+              ckU_R = ckU_TEMP.IsChecked == true ? "1" : "0";
+              ckD_R = ckD_TEMP.IsChecked == true ? "1" : "0";
               // TEMP uses unit type 0 and, like GPS speed, keeps nothing from its original line.
               line = "*TEMP=" +
                cbFilter_TEMP.SelectedIndex + "/" + getUnitChar(0, cbUnit_TEMP.SelectedIndex)
-                + "/" + convertData(txtCMIN_TEMP.Value) + "/" + convertData(txtCMAX_TEMP.Value) + "/" + chk2 + "/" + chk1;
+                + "/" + convertData(txtCMIN_TEMP.Value) + "/" + convertData(txtCMAX_TEMP.Value) + "/" + ckD_R + "/" + ckU_R;
 
               writer.WriteLine(line);
               break;
