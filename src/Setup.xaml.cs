@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using System.Net.NetworkInformation;
-using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;

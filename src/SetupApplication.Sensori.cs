@@ -1,14 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Interop;
 using C1.WPF;
-using System.Windows.Media.Media3D;
 using System.Windows.Resources;
 using System.Resources;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
-using System.Net.Sockets;
-using System.ServiceModel.Security;
 
 namespace IxreTra
 {

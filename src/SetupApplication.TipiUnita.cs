@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using System.Data.SqlClient;
-using System.Linq.Expressions;
 
 namespace IxreTra
 {
